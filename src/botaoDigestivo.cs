@@ -563,9 +563,9 @@ public class botaoDigestivo : MonoBehaviour
     }
 
     /// <summary>
-    /// Main is not a Unity message, so this runs only if something calls it. It reads the lingua,
-    /// baco and pancreas materials from the first tagged object. FindWithTag returns null when no
-    /// object has the tag, so the next line would then throw.
+    /// Runs once at start, as UnityScript's entry point. It reads the lingua, baco and pancreas
+    /// materials from the first tagged object. FindWithTag returns null when no object has the tag,
+    /// so the next line would then throw.
     /// </summary>
     public virtual void Main()
     {

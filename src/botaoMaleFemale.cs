@@ -47,8 +47,8 @@ public class botaoMaleFemale : MonoBehaviour
     }
 	
     /// <summary>
-    /// Unity does not call Main on its own. male and female must be assigned in the Inspector, or
-    /// Main must be called elsewhere, before OnGUI repositions them.
+    /// Runs once at start, as UnityScript's entry point: finds both models by tag and puts the
+    /// female out of view, so the male stands at the origin first.
     /// </summary>
     public virtual void Main()
     {
