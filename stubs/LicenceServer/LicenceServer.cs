@@ -15,6 +15,9 @@ public sealed class LicenceServer : IDisposable
 
     public int Port { get; }
 
+    /// <summary>The request line of the last request answered.</summary>
+    public string LastRequest { get; private set; }
+
     public LicenceServer(int port = 0)
     {
         listener = new TcpListener(IPAddress.Loopback, port);
@@ -34,7 +37,7 @@ public sealed class LicenceServer : IDisposable
         }
     }
 
-    static async Task Answer(TcpClient client)
+    async Task Answer(TcpClient client)
     {
         using (client)
         {
@@ -47,6 +50,7 @@ public sealed class LicenceServer : IDisposable
                 if (read == 0) return;
                 request.Append(Encoding.ASCII.GetString(buffer, 0, read));
             }
+            LastRequest = request.ToString().Split("\r\n")[0];
             var reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/plain\r\nContent-Length: 1\r\nConnection: close\r\n\r\nx");
             await stream.WriteAsync(reply, 0, reply.Length);
         }
