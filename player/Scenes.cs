@@ -154,7 +154,9 @@ public static class Scenes
         return go;
     }
 
-    static T UI<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
+    /// <summary>An object holding one script; "ui/NAME" puts it under the ui group.</summary>
+    static T UI<T>(string name) where T : Component =>
+        Child(name.StartsWith("ui/") ? Group("ui") : null, name.Substring(name.IndexOf('/') + 1)).AddComponent<T>();
 
     public static void Register(bool touch)
     {

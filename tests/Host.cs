@@ -18,6 +18,17 @@ public sealed class Host
     public readonly StringWriter Out = new StringWriter();
     public readonly Player Player;
 
+    /// <summary>No test's request leaves the machine: HttpClient's proxy is a closed loopback port
+    /// unless a test sets it.</summary>
+    static Host()
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + port);
+    }
+
     public Host(int scene = 2, bool touch = false, bool keepPrefs = false)
     {
         if (statics == null)

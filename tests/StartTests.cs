@@ -87,7 +87,7 @@ public class StartTests
         host.Do("click 400 312", "type AB 1/2");
         host.Press("entre | enter ");
         host.Do("wait 3");
-        Assert.Equal("GET http://www.anatomy-vendor.example/software/loader/anatomiahorse.asp?sn=AB+1%2F2 HTTP/1.1", server.LastRequest);
+        Assert.Contains("GET http://www.anatomy-vendor.example/software/loader/anatomiahorse.asp?sn=AB+1%2F2 HTTP/1.1", server.Requests);
         Assert.Contains("número de série inválido | Invalid serial number", host.Drawn);
         Assert.Contains("conexão concluída", host.Drawn);
         host.Press("voltar | back");

@@ -2,6 +2,7 @@
 // loopback address only, answering every request (every serial) with "x", an invalid serial. The
 // player reaches it as its HTTP proxy (http_proxy=http://127.0.0.1:PORT).
 using System;
+using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -15,8 +16,8 @@ public sealed class LicenceServer : IDisposable
 
     public int Port { get; }
 
-    /// <summary>The request line of the last request answered.</summary>
-    public string LastRequest { get; private set; }
+    /// <summary>The request line of every request answered.</summary>
+    public readonly ConcurrentQueue<string> Requests = new ConcurrentQueue<string>();
 
     public LicenceServer(int port = 0)
     {
@@ -50,7 +51,7 @@ public sealed class LicenceServer : IDisposable
                 if (read == 0) return;
                 request.Append(Encoding.ASCII.GetString(buffer, 0, read));
             }
-            LastRequest = request.ToString().Split("\r\n")[0];
+            Requests.Enqueue(request.ToString().Split("\r\n")[0]);
             var reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/plain\r\nContent-Length: 1\r\nConnection: close\r\n\r\nx");
             await stream.WriteAsync(reply, 0, reply.Length);
         }
