@@ -9,6 +9,7 @@ public class StartTests
     /// <summary>Runs the body with HttpClient's proxy at the licence stand-in, or at a closed port.</summary>
     static void ThroughProxy(bool serverRunning, System.Action<LicenceServer> body)
     {
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Host).TypeHandle);
         var proxy = HttpClient.DefaultProxy;
         var server = new LicenceServer();
         HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.Port);
