@@ -145,7 +145,7 @@ public static class Scenes
         go.transform.position = new Vector3(-3.15f + 0.7f * (placed % 10), 3.15f - 0.7f * (placed / 10), 0f);
         go.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
         placed++;
-        go.AddComponent<Renderer>().sharedMaterial = Mat(tag == "select" ? "osso" : tag);
+        go.AddComponent<Renderer>().sharedMaterial = Mat(tag == "select" ? "osso" : tag == "Untagged" ? go.name : tag);
         go.AddComponent<MeshCollider>();
         var legend = go.AddComponent<legendav4>();
         legend.textbr = br;

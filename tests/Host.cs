@@ -55,9 +55,11 @@ public sealed class Host
     public GUIRecord Record(string text) =>
         Engine.LastGUI.FirstOrDefault(r => r.text == text) ?? throw new Xunit.Sdk.XunitException("not on screen: " + text + "\n" + string.Join("\n", Engine.LastGUI));
 
-    /// <summary>Clicks the middle of what the last frame drew with that text.</summary>
+    /// <summary>Clicks the middle of what the last frame drew with that text, after one more frame
+    /// when it was not drawn yet.</summary>
     public void Press(string text)
     {
+        if (!Drawn.Contains(text)) Do("wait 0.01");
         var centre = Record(text).rect.center;
         Do($"click {centre.x} {centre.y}");
     }
@@ -71,6 +73,15 @@ public sealed class Host
     {
         var v = Camera.main.WorldToViewportPoint(Part(name).transform.position);
         return new Vector2(v.x * Engine.screenWidth, Engine.screenHeight - v.y * Engine.screenHeight);
+    }
+
+    /// <summary>"shown|hidden|inactive MATERIAL on|off|none": what a part looks like now.</summary>
+    public static string Look(string name)
+    {
+        var part = Part(name);
+        var collider = part.GetComponent<Collider>();
+        return (!part.active ? "inactive" : part.GetComponent<Renderer>().enabled ? "shown" : "hidden") + " "
+            + part.GetComponent<Renderer>().sharedMaterial.name + " " + (collider == null ? "none" : collider.enabled ? "on" : "off");
     }
 
     public static void SwitchOff(string name) => Part(name).active = false;
