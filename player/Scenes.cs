@@ -250,8 +250,8 @@ public static class Scenes
         else camera.AddComponent<MouseOrbitPanV2>().target = pivot.transform;
 
         var plane = new GameObject("search-plane");
-        plane.transform.position = new Vector3(-6f, 0f, -2f);
-        plane.transform.localScale = new Vector3(3f, 3f, 3f);
+        plane.transform.position = new Vector3(-1.65f, -3.3f, -2f);
+        plane.transform.localScale = new Vector3(2f, 2f, 2f);
         plane.AddComponent<Renderer>().sharedMaterial = Mat("search plane");
         plane.AddComponent<MeshCollider>();
         plane.AddComponent<searchTrava>().plano = plane;
