@@ -112,3 +112,39 @@ public class LabelSearchTests
         Assert.Contains("[arrow-up]", host.Drawn);
     }
 }
+
+public class SearchTableTests
+{
+    [Fact]
+    public void EverySearchOperationSelectsItsRowsOfTheLanguagesTable()
+    {
+        new Host();
+        var search = (mysearchV2)Host.Part("mysearchV2").GetComponent(typeof(mysearchV2));
+        string[] Run(OperationType6 operation)
+        {
+            search.searchOperation = operation;
+            search.AllSearchOperations();
+            return search.arrayOfNameOrTag;
+        }
+        Assert.Equal("nome", search.columnTitleOne);
+        Assert.Equal(50, Run(OperationType6.All).Length);
+        search.stringPattern = "vertebra";
+        Assert.Equal(8, Run(OperationType6.Contains).Length);
+        search.lowerIntPriKey = 2;
+        search.upperIntPriKey = 4;
+        Assert.Equal(new[] { "2a. vertebra", "3a. vertebra", "4a. vertebra" }, Run(OperationType6.Between));
+        search.intKeyInTable = 48;
+        Assert.Equal(new[] { "esquamosal", "dentes" }, Run(OperationType6.GreaterThan));
+        Assert.Equal(new[] { "quadrado-jugal", "esquamosal", "dentes" }, Run(OperationType6.GreaterThanOrEqual));
+        search.intKeyInTable = 2;
+        Assert.Equal(new[] { "atlas" }, Run(OperationType6.LessThan));
+        Assert.Equal(new[] { "atlas", "2a. vertebra" }, Run(OperationType6.LessThanOrEqual));
+
+        idioma.bx = "us";
+        search.intKeyInTable = 1;
+        Assert.Equal(new[] { "atlas" }, Run(OperationType6.LessThanOrEqual));
+        Assert.Equal("2nd vertebra", Run(OperationType6.All)[1]);
+        search.columnTitleOne = "name";
+        Assert.Throws<System.ArgumentException>(() => Run(OperationType6.All));
+    }
+}
