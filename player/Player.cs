@@ -30,7 +30,14 @@ public sealed class Player
         Load(0);
         Execute("screen");
         string line;
-        while (!Engine.quit && (line = input.ReadLine()) != null) Execute(line);
+        while (!Engine.quit && (line = input.ReadLine()) != null)
+        {
+            try { Execute(line); }
+            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentOutOfRangeException)
+            {
+                output.WriteLine("bad command: " + line);
+            }
+        }
     }
 
     static void Frames(int count)

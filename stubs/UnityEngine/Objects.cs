@@ -143,11 +143,7 @@ namespace UnityEngine
         public Vector3 localScale = new Vector3(1f, 1f, 1f);
         public Transform parent;
 
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value.x, value.y, value.z);
-        }
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         /// <summary>Moves along relativeTo's axes.</summary>
         public void Translate(Vector3 translation, Transform relativeTo) => position += relativeTo.rotation * translation;

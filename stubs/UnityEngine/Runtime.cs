@@ -91,8 +91,8 @@ namespace UnityEngine
     public sealed class WWW
     {
         readonly Task request;
+        /// <summary>The body, or empty when the request failed.</summary>
         public string text { get; private set; } = string.Empty;
-        public string error { get; private set; }
         public bool isDone => request.IsCompleted;
 
         public WWW(string url) { request = Get(url); }
@@ -104,9 +104,9 @@ namespace UnityEngine
                 using (var client = new HttpClient())
                     text = await client.GetStringAsync(url).ConfigureAwait(false);
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                error = e.Message;
+                // Any failure (no route, refused, timed out) leaves the text empty, as Unity does.
             }
         }
 
