@@ -61,6 +61,8 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> fresh = new List<MonoBehaviour>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static bool loading;
+        /// <summary>The messages a new behaviour gets, in order.</summary>
+        static readonly string[] creation = { "Awake", "Main", "OnEnable" };
 
         public static IEnumerable<GameObject> Live() => objects.Where(o => !o.destroyed);
 
@@ -105,7 +107,7 @@ namespace UnityEngine
             finally { loading = false; }
             var created = fresh.ToList();
             fresh.Clear();
-            foreach (var name in new[] { "Awake", "Main", "OnEnable" })
+            foreach (var name in creation)
                 foreach (var behaviour in created.Where(b => !b.destroyed && b.gameObject.active))
                     Call(behaviour, name, null);
         }
@@ -125,7 +127,7 @@ namespace UnityEngine
         {
             if (!(component is MonoBehaviour behaviour)) return;
             if (loading) { fresh.Add(behaviour); return; }
-            foreach (var name in new[] { "Awake", "Main", "OnEnable" })
+            foreach (var name in creation)
                 if (!behaviour.destroyed) Call(behaviour, name, null);
         }
 
