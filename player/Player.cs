@@ -10,11 +10,11 @@ public sealed class Player
 {
     readonly TextWriter output;
 
-    public Player(TextWriter output, bool touch)
+    public Player(TextWriter output, bool touch, bool genitourinary)
     {
         this.output = output;
         Engine.Reset();
-        Scenes.Register(touch);
+        Scenes.Register(touch, genitourinary);
         Engine.Output += output.WriteLine;
     }
 
@@ -135,7 +135,7 @@ public sealed class Player
 
     public static void Main(string[] args)
     {
-        var player = new Player(Console.Out, args.Contains("--touch"));
+        var player = new Player(Console.Out, args.Contains("--touch"), args.Contains("--genitourinary"));
         player.Run(Console.In);
     }
 }

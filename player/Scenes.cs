@@ -145,7 +145,8 @@ public static class Scenes
         go.transform.position = new Vector3(-3.15f + 0.7f * (placed % 10), 3.15f - 0.7f * (placed / 10), 0f);
         go.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
         placed++;
-        go.AddComponent<Renderer>().sharedMaterial = Mat(tag == "select" ? "osso" : tag == "Untagged" ? go.name : tag);
+        go.AddComponent<Renderer>().sharedMaterial =
+            Mat(tag == "select" ? "osso" : tag == "Untagged" ? go.name : tag.StartsWith("musculo") ? "musculo" : tag);
         go.AddComponent<MeshCollider>();
         var legend = go.AddComponent<legendav4>();
         legend.textbr = br;
@@ -158,12 +159,15 @@ public static class Scenes
     static T UI<T>(string name) where T : Component =>
         Child(name.StartsWith("ui/") ? Group("ui") : null, name.Substring(name.IndexOf('/') + 1)).AddComponent<T>();
 
-    public static void Register(bool touch)
+    /// <summary>The scene table. touch: the viewer's camera takes OrbitCam; genitourinary: its layer
+    /// buttons are botaoGenitalUrinario with botaoLinfatico instead of botaoUrinario with
+    /// botaoReprodutor (each pair shares the other's spot).</summary>
+    public static void Register(bool touch, bool genitourinary)
     {
         skin = new GUISkin { name = "skin" };
         Engine.scenes.Add(new Engine.Scene { index = 0, name = "serial", build = Serial });
         Engine.scenes.Add(new Engine.Scene { index = 1, name = "activation", build = Activation });
-        Engine.scenes.Add(new Engine.Scene { index = 2, name = "viewer", build = () => Viewer(touch) });
+        Engine.scenes.Add(new Engine.Scene { index = 2, name = "viewer", build = () => Viewer(touch, genitourinary) });
         Engine.scenes.Add(new Engine.Scene { index = 3, name = "close", build = Close });
         Engine.scenes.Add(new Engine.Scene { index = 4, name = "loading", build = Loading });
         Engine.scenes.Add(new Engine.Scene { index = 5, name = "aguarde", build = () => UI<aguarde>("aguarde") });
@@ -204,7 +208,7 @@ public static class Scenes
         return script;
     }
 
-    static void Viewer(bool touch)
+    static void Viewer(bool touch, bool genitourinary)
     {
         materials.Clear();
         groups.Clear();
@@ -249,9 +253,10 @@ public static class Scenes
         }
         else camera.AddComponent<MouseOrbitPanV2>().target = pivot.transform;
 
-        var plane = new GameObject("search-plane");
-        plane.transform.position = new Vector3(-1.65f, -3.3f, -2f);
-        plane.transform.localScale = new Vector3(2f, 2f, 2f);
+        // In front of the camera, under the view left of the search grid (about GUI point 295, 310).
+        var plane = Child(camera, "search-plane");
+        plane.transform.localPosition = new Vector3(-0.43f, -0.12f, 2f);
+        plane.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
         plane.AddComponent<Renderer>().sharedMaterial = Mat("search plane");
         plane.AddComponent<MeshCollider>();
         plane.AddComponent<searchTrava>().plano = plane;
@@ -281,16 +286,22 @@ public static class Scenes
         digestive.mat3 = Mat("figado");
         digestive.mat6 = Mat("cecon");
         digestive.mat7 = Mat("colon");
-        var urinary = Layer<botaoUrinario>("Urinário", "Urinary", "Urinario");
-        urinary.uretra = part["uretra"];
-        urinary.prostata = part["prostata"];
-        urinary.rins = part["rim-direito"];
-        Layer<botaoGenitalUrinario>("Genital-urinário", "Genitourinary", "Genitourinario");
-        var lymph = Layer<botaoLinfatico>("Linfático", "Lymphatic", "Linfático");
-        lymph.mat = Mat("noduloslinfaticos");
-        lymph.mat2 = Mat("vasoslinfaticos");
-        lymph.mat3 = Mat("gruposnodulos");
-        Layer<botaoReprodutor>("Reprodutor", "Reproductive", "Reproductor");
+        if (genitourinary)
+        {
+            Layer<botaoGenitalUrinario>("Genital-urinário", "Genitourinary", "Genitourinario");
+            var lymph = Layer<botaoLinfatico>("Linfático", "Lymphatic", "Linfático");
+            lymph.mat = Mat("noduloslinfaticos");
+            lymph.mat2 = Mat("vasoslinfaticos");
+            lymph.mat3 = Mat("gruposnodulos");
+        }
+        else
+        {
+            var urinary = Layer<botaoUrinario>("Urinário", "Urinary", "Urinario");
+            urinary.uretra = part["uretra"];
+            urinary.prostata = part["prostata"];
+            urinary.rins = part["rim-direito"];
+            Layer<botaoReprodutor>("Reprodutor", "Reproductive", "Reproductor");
+        }
         Layer<botaoHighpoly>(" qualidade", " quality", " calidad");
 
         var language = UI<idioma>("ui/idioma");
@@ -315,7 +326,9 @@ public static class Scenes
         sky.day = Tex("sun");
         sky.night = Tex("moon");
         sky.ButtonText = sky.day;
-        sky.@base = part["plano-transversal"];
+        sky.@base = new GameObject("base");
+        sky.@base.transform.position = new Vector3(0f, -3.5f, 0f);
+        sky.@base.AddComponent<Renderer>().sharedMaterial = Mat("base");
 
         var search = UI<mysearchV2>("ui/mysearchV2");
         search.dbbr = Table("dbbr.txt");

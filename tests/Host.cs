@@ -29,7 +29,7 @@ public sealed class Host
         System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + port);
     }
 
-    public Host(int scene = 2, bool touch = false, bool keepPrefs = false)
+    public Host(int scene = 2, bool touch = false, bool keepPrefs = false, bool genitourinary = false)
     {
         if (statics == null)
         {
@@ -41,7 +41,7 @@ public sealed class Host
         foreach (var field in statics) field.Key.SetValue(null, field.Value);
         PlayerPrefs.path = Prefs;
         if (!keepPrefs) File.Delete(Prefs);
-        Player = new Player(Out, touch);
+        Player = new Player(Out, touch, genitourinary);
         if (scene >= 0) Player.Load(scene);
     }
 
@@ -83,6 +83,4 @@ public sealed class Host
         return (!part.active ? "inactive" : part.GetComponent<Renderer>().enabled ? "shown" : "hidden") + " "
             + part.GetComponent<Renderer>().sharedMaterial.name + " " + (collider == null ? "none" : collider.enabled ? "on" : "off");
     }
-
-    public static void SwitchOff(string name) => Part(name).active = false;
 }

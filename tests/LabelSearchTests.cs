@@ -97,19 +97,21 @@ public class LabelSearchTests
     }
 
     [Fact]
-    public void SearchListsNothingForNoMatchAndThePlaneClickClearsIt()
+    public void SearchListsNothingForNoMatchAndAClickOnTheViewClearsIt()
     {
-        var host = new Host();
-        host.Press(string.Empty);
-        host.Do("type xyz", "wait 0.01");
-        Assert.Equal("xyz", mysearchV2.anatomySearchTerm);
-        Assert.DoesNotContain(Engine.LastGUI, r => r.kind == "SelectionGrid");
-        var plane = Host.At("search-plane");
-        host.Do($"click {plane.x} {plane.y}", "wait 0.01");
-        Assert.Equal(string.Empty, mysearchV2.anatomySearchTerm);
-        Assert.Equal("hidden search plane off", Host.Look("search-plane"));
-        Assert.DoesNotContain(Engine.LastGUI, r => r.kind == "SelectionGrid");
-        Assert.Contains("[arrow-up]", host.Drawn);
+        foreach (var (touch, glide) in new[] { (false, false), (false, true), (true, false) })
+        {
+            var host = new Host(touch: touch);
+            if (glide) host.Do("click 673 27", "type femur", "wait 0.01", "click 560 72", "wait 2.5");
+            host.Do("click 673 27", "type xyz", "wait 0.01");
+            Assert.Equal("xyz", mysearchV2.anatomySearchTerm);
+            Assert.DoesNotContain(Engine.LastGUI, r => r.kind == "SelectionGrid");
+            Assert.DoesNotContain("[arrow-up]", host.Drawn);
+            host.Do("click 300 300", "wait 0.01");
+            Assert.Equal(string.Empty, mysearchV2.anatomySearchTerm);
+            Assert.Equal("hidden search plane off", Host.Look("search-plane"));
+            Assert.Contains("[arrow-up]", host.Drawn);
+        }
     }
 }
 

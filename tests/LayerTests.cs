@@ -35,6 +35,7 @@ public class LayerTests
     public void MusclesStepDownLayerByLayerAndRestoreWithAWait()
     {
         var host = new Host();
+        Assert.Equal("shown musculo (Instance) on", Host.Look("gastrocnemio"));
         host.Press(":::::: Muscular");
         Assert.Equal("shown xray off", Host.Look("peitoral"));
         host.Press("::::: Muscular");
@@ -73,7 +74,7 @@ public class LayerTests
         host.Press(":: Esqueleto");
         host.Do("wait 0.1");
         Assert.Equal("shown xray on", Host.Look("pele-dorsal"));
-        Assert.Equal("hidden musculo1 (Instance) off", Host.Look("peitoral"));
+        Assert.Equal("hidden musculo (Instance) off", Host.Look("peitoral"));
         Assert.Equal("shown osso (Instance) on", Host.Look("femur"));
         Assert.Equal(0, legendaOssos.legendaosso);
 
@@ -204,7 +205,7 @@ public class LayerTests
     [Fact]
     public void LymphaticGoesXrayHiddenAndBackKeepingVesselColliders()
     {
-        var host = new Host();
+        var host = new Host(genitourinary: true);
         host.Press(":: Linfático");
         Assert.Equal("shown xray off", Host.Look("nodulo-linfatico"));
         Assert.Equal("shown xray on", Host.Look("vaso-linfatico"));
@@ -220,8 +221,7 @@ public class LayerTests
     public void ReproductiveDestroysCollidersDeactivatesAndRestores()
     {
         var host = new Host();
-        Host.SwitchOff("botaoLinfatico");
-        host.Press(":: Reprodutor");
+        host.Do("click 60 540");
         Assert.Equal("shown xray none", Host.Look("testiculo"));
         Assert.Equal("shown xray none", Host.Look("corpo-adiposo"));
         Assert.Equal(1, botaoReprodutor.reprodutor);
@@ -239,9 +239,7 @@ public class LayerTests
     public void UrinaryKeepsTheSharedPartsInStepWithTheReproductive()
     {
         var host = new Host();
-        Host.SwitchOff("botaoLinfatico");
-        Host.SwitchOff("botaoGenitalUrinario");
-        host.Press(":: Urinário");
+        host.Do("click 60 480");
         Assert.Equal("shown xray none", Host.Look("bexiga"));
         Assert.Equal("shown xray none", Host.Look("rim-direito"));
         Assert.Equal("shown penis (Instance) on", Host.Look("penis"));
@@ -268,9 +266,8 @@ public class LayerTests
     [Fact]
     public void GenitalUrinaryGoesXrayInTwoStepsThenHiddenAndBack()
     {
-        var host = new Host();
-        Host.SwitchOff("botaoUrinario");
-        host.Press("::: Genital-urinário");
+        var host = new Host(genitourinary: true);
+        host.Do("click 60 480");
         Assert.Equal("shown xray off", Host.Look("testiculo"));
         Assert.Equal("shown xray off", Host.Look("prostata"));
         Assert.Equal("shown bexiga (Instance) on", Host.Look("bexiga"));

@@ -51,14 +51,16 @@ public class SettingsTests
     public void DayNightSwapsTheSkyTheIconAndTheBase()
     {
         var host = new Host();
+        host.Press(":: Esqueleto");
         Assert.Equal("day sky", RenderSettings.skybox.name);
         host.Press("[sun]");
         Assert.Equal("night sky", RenderSettings.skybox.name);
-        Assert.Equal("hidden planos2 (Instance) on", Host.Look("plano-transversal"));
+        Assert.Equal("hidden base none", Host.Look("base"));
         Assert.Equal(0, botaoSkybox.claro);
         host.Press("[moon]");
         Assert.Equal("day sky", RenderSettings.skybox.name);
-        Assert.Equal("shown planos2 (Instance) on", Host.Look("plano-transversal"));
+        Assert.Equal("shown base none", Host.Look("base"));
+        Assert.Equal("hidden planos2 (Instance) on", Host.Look("plano-transversal"));
         Assert.Equal(1, botaoSkybox.claro);
     }
 

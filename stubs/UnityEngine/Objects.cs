@@ -136,12 +136,37 @@ namespace UnityEngine
             Engine.timers.Add(new Engine.Timer { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });
     }
 
+    /// <summary>As in Unity, a child keeps its local position and rotation; its world position and
+    /// rotation follow its parent's. Setting the parent keeps the world position and rotation.</summary>
     public sealed class Transform : Component
     {
-        public Vector3 position;
-        public Quaternion rotation = Quaternion.identity;
+        public Vector3 localPosition;
+        public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1f, 1f, 1f);
-        public Transform parent;
+        Transform parentTransform;
+
+        public Transform parent
+        {
+            get => parentTransform;
+            set
+            {
+                var (worldPosition, worldRotation) = (position, rotation);
+                parentTransform = value;
+                (position, rotation) = (worldPosition, worldRotation);
+            }
+        }
+
+        public Vector3 position
+        {
+            get => parent == null ? localPosition : parent.position + parent.rotation * localPosition;
+            set => localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position);
+        }
+
+        public Quaternion rotation
+        {
+            get => parent == null ? localRotation : parent.rotation * localRotation;
+            set => localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
+        }
 
         public Vector3 eulerAngles => rotation.eulerAngles;
 
