@@ -83,6 +83,7 @@ public sealed class Player
                 Engine.axes.Clear();
                 break;
             case "scroll":
+                if (words.Length > 3) Engine.mouse = new Vector2(F(2), F(3));
                 Engine.axes["Mouse ScrollWheel"] = F(1);
                 Frames(1);
                 Engine.axes.Clear();

@@ -197,6 +197,14 @@ public class CameraTests
         Assert.Equal(-2f, OrbitCam.dist, 1);
         Press(host, "-", 30);
         Assert.Equal(-3.5f, OrbitCam.dist, 1);
+        float dist = OrbitCam.dist;
+        var before = Pivot.position;
+        host.Press("[arrow-left]");
+        Assert.Equal(0.01f * 30f / 60f * 3.5f, (Pivot.position - before).magnitude, 4);
+        host.Press("+");
+        Assert.Equal(dist + 3f / 60f, OrbitCam.dist, 4);
+        host.Press("-");
+        Assert.Equal(dist, OrbitCam.dist, 4);
 
         host.Press(">>");
         host.Do("wait 0.1");

@@ -103,7 +103,7 @@ public class LabelSearchTests
         {
             var host = new Host(touch: touch);
             if (glide) host.Do("click 673 27", "type femur", "wait 0.01", "click 560 72", "wait 2.5");
-            host.Do("click 673 27", "type xyz", "wait 0.01");
+            host.Do("click 673 27", "type xyzw", "key backspace 1", "wait 0.01");
             Assert.Equal("xyz", mysearchV2.anatomySearchTerm);
             Assert.DoesNotContain(Engine.LastGUI, r => r.kind == "SelectionGrid");
             Assert.DoesNotContain("[arrow-up]", host.Drawn);
@@ -112,6 +112,30 @@ public class LabelSearchTests
             Assert.Equal("hidden search plane off", Host.Look("search-plane"));
             Assert.Contains("[arrow-up]", host.Drawn);
         }
+    }
+
+    [Fact]
+    public void BackspaceErasesATermAndTheWheelScrollsTheListToItsLastRows()
+    {
+        var host = new Host();
+        host.Do("click 673 27", "type xyz", "key backspace 3", "wait 0.01");
+        Assert.Equal(string.Empty, mysearchV2.anatomySearchTerm);
+        Assert.Contains("[arrow-up]", host.Drawn);
+
+        host.Do("type a", "wait 0.01");
+        var grid = Engine.LastGUI.Where(r => r.kind == "SelectionGrid").ToList();
+        Assert.Equal("atlas", grid[0].text);
+        Assert.True(grid.Last().rect.y + grid.Last().rect.height <= 540f);
+        Assert.DoesNotContain("esquamosal", host.Drawn);
+        host.Do("scroll -1 600 300", "scroll -1 600 300", "scroll -1 600 300");
+        var last = Engine.LastGUI.Last(r => r.kind == "SelectionGrid");
+        Assert.Equal("esquamosal", last.text);
+        Assert.Equal(530f, last.rect.y + last.rect.height, 0);
+        Assert.DoesNotContain("atlas", host.Drawn);
+        host.Press("esquamosal");
+        host.Do("wait 2.5");
+        Assert.Equal("select", Host.Part("squamosal").tag);
+        Assert.Contains("esquamosal", host.Drawn);
     }
 }
 

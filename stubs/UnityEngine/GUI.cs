@@ -1,6 +1,8 @@
 // Stand-in for Unity's immediate-mode GUI (GUI, GUILayout, skins): nothing is drawn, each call is
 // recorded so the host can print the screen. One OnGUI pass a frame with at most one click: a
-// button takes the click when it lies in its rect; text fields take focus and typed text.
+// button takes the click when it lies in its rect; a repeat button is down every frame the mouse
+// is held in it; text fields take focus, typed text and Backspace; a scroll view shows the rows in
+// it and scrolls with the wheel.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -30,6 +32,7 @@ namespace UnityEngine
 
     public sealed class GUILayoutOption
     {
+        internal float? width, height;
     }
 
     /// <summary>One thing the GUI drew: its kind, rect, text or texture name, colour and skin.</summary>
@@ -87,10 +90,11 @@ namespace UnityEngine
         public static bool Button(Rect position, Texture image) => Press(position, "[" + Name(image) + "]", null);
         public static bool Button(Rect position, GUIContent content) => Press(position, content.text, content.tooltip);
 
+        /// <summary>True from the frame of the press on, every frame the mouse is held inside.</summary>
         static bool Repeat(Rect rect, string text)
         {
             Record("RepeatButton", rect, text);
-            return Engine.mouseHeld && Engine.click == null && rect.Contains(Engine.mouse);
+            return Engine.mouseHeld && rect.Contains(Engine.mouse) && (Engine.click == null || TakeClick(rect));
         }
 
         public static bool RepeatButton(Rect position, string text) => Repeat(position, text);
@@ -106,11 +110,15 @@ namespace UnityEngine
         static string Field(string kind, Rect rect, string text, int maxLength)
         {
             if (TakeClick(rect)) Engine.focus = rect;
-            if (Engine.focus is Rect f && f.Equals(rect) && Engine.typed != null)
+            if (Engine.focus is Rect f && f.Equals(rect))
             {
-                text = (text ?? string.Empty) + Engine.typed;
-                Engine.typed = null;
-                if (maxLength >= 0 && text.Length > maxLength) text = text.Substring(0, maxLength);
+                if (Engine.keys.Contains("backspace") && !string.IsNullOrEmpty(text)) text = text.Substring(0, text.Length - 1);
+                if (Engine.typed != null)
+                {
+                    text = (text ?? string.Empty) + Engine.typed;
+                    Engine.typed = null;
+                    if (maxLength >= 0 && text.Length > maxLength) text = text.Substring(0, maxLength);
+                }
             }
             Record(kind, rect, text);
             return text;
@@ -125,25 +133,68 @@ namespace UnityEngine
     {
         static readonly Stack<Rect> areas = new Stack<Rect>();
         public const float RowHeight = 25f;
+        /// <summary>Pixels the list moves for one unit of the Mouse ScrollWheel axis (20 a notch of 0.1).</summary>
+        const float WheelStep = 200f;
+        /// <summary>The open scroll view, its scroll position, and the height of what each view held
+        /// last frame (which bounds the scrolling).</summary>
+        static Rect? view;
+        static Vector2 scrolled;
+        static float content;
+        static readonly Dictionary<Rect, float> contents = new Dictionary<Rect, float>();
 
-        public static GUILayoutOption Width(float width) => new GUILayoutOption();
-        public static GUILayoutOption Height(float height) => new GUILayoutOption();
+        public static GUILayoutOption Width(float width) => new GUILayoutOption { width = width };
+        public static GUILayoutOption Height(float height) => new GUILayoutOption { height = height };
+
+        static Rect Area => areas.Count > 0 ? areas.Peek() : new Rect(0, 0, Screen.width, Screen.height);
 
         public static void BeginArea(Rect screenRect) => areas.Push(screenRect);
         public static void EndArea() => areas.Pop();
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) => scrollPosition;
-        public static void EndScrollView() { }
 
-        /// <summary>One entry a row inside the current area; the clicked entry's index, else selected.</summary>
+        /// <summary>A view at the area's corner, the size its options give; the wheel over it scrolls
+        /// it, within what it held last frame.</summary>
+        public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options)
+        {
+            var area = Area;
+            var rect = new Rect(area.x, area.y, area.width, area.height);
+            foreach (var option in options)
+            {
+                rect.width = option.width ?? rect.width;
+                rect.height = option.height ?? rect.height;
+            }
+            if (rect.Contains(Engine.mouse)) scrollPosition.y -= Input.GetAxis("Mouse ScrollWheel") * WheelStep;
+            contents.TryGetValue(rect, out float held);
+            scrollPosition.y = Mathf.Clamp(scrollPosition.y, 0f, System.Math.Max(0f, held - rect.height));
+            view = rect;
+            scrolled = scrollPosition;
+            content = 0f;
+            return scrollPosition;
+        }
+
+        public static void EndScrollView()
+        {
+            if (view is Rect rect) contents[rect] = content;
+            view = null;
+        }
+
+        /// <summary>One entry a row inside the current area, or inside the scroll view, where only the
+        /// rows in view are drawn (cut to it) and clickable; the clicked entry's index, else selected.</summary>
         public static int SelectionGrid(int selected, string[] texts, int xCount)
         {
-            var area = areas.Count > 0 ? areas.Peek() : new Rect(0, 0, Screen.width, Screen.height);
+            var area = view ?? Area;
+            float top = view == null ? area.y : area.y - scrolled.y;
             for (int i = 0; i < texts.Length; i++)
             {
-                var row = new Rect(area.x, area.y + i * RowHeight, area.width, RowHeight);
+                var row = new Rect(area.x, top + i * RowHeight, area.width, RowHeight);
+                if (view != null)
+                {
+                    float y0 = System.Math.Max(row.y, area.y), y1 = System.Math.Min(row.y + RowHeight, area.y + area.height);
+                    if (y1 <= y0) continue;
+                    row = new Rect(row.x, y0, row.width, y1 - y0);
+                }
                 GUI.Record("SelectionGrid", row, texts[i]);
                 if (GUI.TakeClick(row)) selected = i;
             }
+            content += texts.Length * RowHeight;
             return selected;
         }
     }
