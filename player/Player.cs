@@ -1,4 +1,4 @@
-// The host's part: starts on scene 0, takes typed commands as the user's input, runs the frame
+// The host's part: starts on scene 0 (or a loading screen, which leads on to the activation), takes typed commands as the user's input, runs the frame
 // loop, and prints scene loads, URLs opened, quits, log lines and what the screen shows.
 using System;
 using System.Globalization;
@@ -25,9 +25,13 @@ public sealed class Player
         Frames(1);
     }
 
-    public void Run(TextReader input)
+    /// <summary>Starts on scene 0, or on "loading" or "aguarde" when asked: both lead on to the
+    /// activation, so no start passes the licence check. Then runs the commands.</summary>
+    public void Run(TextReader input, string start)
     {
-        Load(0);
+        if (start != null && start != "loading" && start != "aguarde") output.WriteLine("no start scene " + start + ": starting on scene 0");
+        Engine.Load(start == "loading" || start == "aguarde" ? Engine.scenes.First(s => s.name == start) : Engine.SceneAt(0));
+        Frames(1);
         Execute("screen");
         string line;
         while (!Engine.quit && (line = input.ReadLine()) != null)
@@ -109,6 +113,9 @@ public sealed class Player
             case "wait": Frames((int)Math.Round(F(1) / Engine.deltaTime)); break;
             case "screen":
                 foreach (var record in Engine.LastGUI) output.WriteLine(record);
+                foreach (var text in Engine.Live().Where(o => o.active).Select(o => o.GetComponent<GUIText>()).Where(t => t != null && t.enabled))
+                    output.WriteLine("GUIText " + Path(text.transform) + " \"" + text.text + "\"");
+                if (RenderSettings.skybox) output.WriteLine("skybox " + RenderSettings.skybox.name);
                 break;
             case "parts":
                 foreach (var go in Engine.Live().Where(o => o.GetComponent<Renderer>() != null)) output.WriteLine(Describe(go));
@@ -121,15 +128,20 @@ public sealed class Player
 
     static string Path(Transform t) => t.parent == null ? t.gameObject.name : Path(t.parent) + "/" + t.gameObject.name;
 
-    /// <summary>Name, tag, visible, material, collider and the GUI point where the part shows.</summary>
+    /// <summary>Name, tag, visible, material, its main texture and the mesh where it has them,
+    /// collider and the GUI point where the part shows.</summary>
     public static string Describe(GameObject go)
     {
         var renderer = go.GetComponent<Renderer>();
         var collider = go.GetComponent<Collider>();
+        var filter = go.GetComponent<MeshFilter>();
+        var texture = renderer.sharedMaterial ? renderer.sharedMaterial.mainTexture : null;
         var at = Camera.main.WorldToViewportPoint(go.transform.position);
-        return string.Format(CultureInfo.InvariantCulture, "{0} tag={1} visible={2} material={3} collider={4} at=({5:0},{6:0})",
+        return string.Format(CultureInfo.InvariantCulture, "{0} tag={1} visible={2} material={3}{4}{5} collider={6} at=({7:0},{8:0})",
             Path(go.transform), go.tag, go.active && renderer.enabled ? "yes" : "no",
             renderer.sharedMaterial ? renderer.sharedMaterial.name : "none",
+            texture ? " texture=" + texture.name : string.Empty,
+            filter != null && filter.mesh ? " mesh=" + filter.mesh.name : string.Empty,
             collider == null ? "none" : collider.enabled ? "on" : "off",
             at.x * Engine.screenWidth, Engine.screenHeight - at.y * Engine.screenHeight);
     }
@@ -137,6 +149,7 @@ public sealed class Player
     public static void Main(string[] args)
     {
         var player = new Player(Console.Out, args.Contains("--touch"), args.Contains("--genitourinary"));
-        player.Run(Console.In);
+        int start = Array.IndexOf(args, "--start");
+        player.Run(Console.In, start >= 0 && start + 1 < args.Length ? args[start + 1] : null);
     }
 }

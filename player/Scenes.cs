@@ -251,7 +251,11 @@ public static class Scenes
             orbit.musculo = part["peitoral"];
             orbit.redxray = Mat("red xray");
         }
-        else camera.AddComponent<MouseOrbitPanV2>().target = pivot.transform;
+        else
+        {
+            camera.AddComponent<MouseOrbitPanV2>().target = pivot.transform;
+            UI<pan>("ui/pan").myskin = skin;
+        }
 
         // In front of the camera, under the view left of the search grid (about GUI point 295, 310).
         var plane = Child(camera, "search-plane");

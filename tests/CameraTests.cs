@@ -65,16 +65,22 @@ public class CameraTests
     public void MouseDragPansWhenPanModeIsOnWithinItsBox()
     {
         var host = new Host();
-        pan.cc = "1";
+        host.Press("mover");
         host.Do("drag -1 0 1");
         Assert.Equal(0.5f, Pivot.position.x, 3);
         Assert.Equal(0f, MouseOrbitPanV2.x);
+
         host.Do("drag -100 100 1");
         Assert.Equal(new Vector3(5f, -5f, 0f), Pivot.position);
         host.Do("drag 100 -100 1");
         Assert.Equal(new Vector3(-6f, 4f, 0f), Pivot.position);
         host.Do("click 790 300", "drag 1 0 1");
         Assert.Equal(new Vector3(-6f, 4f, 0f), Pivot.position);
+        host.Press("girar");
+        host.Do("drag 1 0 1");
+        Assert.Equal(new Vector3(-6f, 4f, 0f), Pivot.position);
+        Assert.NotEqual(0f, MouseOrbitPanV2.x);
+        Assert.Contains("mover", host.Drawn);
     }
 
     [Fact]

@@ -50,6 +50,14 @@ public sealed class Host
         foreach (var command in commands) Player.Execute(command);
     }
 
+    /// <summary>What the player prints for one command (`parts`, `screen`, ...).</summary>
+    public string Printed(string command)
+    {
+        int from = Out.GetStringBuilder().Length;
+        Player.Execute(command);
+        return Out.ToString().Substring(from);
+    }
+
     public IEnumerable<string> Drawn => Engine.LastGUI.Select(r => r.text);
 
     public GUIRecord Record(string text) =>

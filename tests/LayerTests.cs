@@ -171,9 +171,8 @@ public class LayerTests
         host.Press(":: Respiratório");
         host.Do("wait 0.02");
         Assert.Equal("shown xray (Instance) off", Host.Look("diafragma"));
-        var diaphragm = Host.Part("diafragma").GetComponent<Renderer>().sharedMaterial;
-        Assert.Equal("diafragma-textura", diaphragm.mainTexture.name);
-        Assert.Equal("diafragma-relevo", diaphragm.GetTexture("_BumpMap").name);
+        Assert.Contains("frog/organs/diafragma tag=diafragma visible=yes material=xray (Instance) texture=diafragma-textura ", host.Printed("parts"));
+        Assert.Equal("diafragma-relevo", Host.Part("diafragma").GetComponent<Renderer>().sharedMaterial.GetTexture("_BumpMap").name);
         Assert.Equal("shown xray off", Host.Look("laringe"));
         host.Press(" : Respiratório");
         Assert.Equal("hidden xray off", Host.Look("pulmao"));
@@ -181,7 +180,7 @@ public class LayerTests
         Assert.Equal("shown pulmao (Instance) on", Host.Look("pulmao"));
         Assert.Equal("shown laringe (Instance) on", Host.Look("cartilagem-laringea"));
         Assert.Equal("shown diafragma (Instance) on", Host.Look("diafragma"));
-        Assert.Equal("diafragma-textura", Host.Part("diafragma").GetComponent<Renderer>().sharedMaterial.mainTexture.name);
+        Assert.Contains("frog/organs/diafragma tag=diafragma visible=yes material=diafragma (Instance) texture=diafragma-textura ", host.Printed("parts"));
     }
 
     [Fact]

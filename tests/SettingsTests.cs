@@ -11,7 +11,7 @@ public class SettingsTests
         host.Press(Engine.LastGUI.First(r => r.kind == "TextField").text);
         host.Do("type " + term, "wait 0.01");
         var listed = string.Join(",", Listed);
-        host.Do("click 300 480", "wait 0.01");
+        host.Do("click 300 300", "wait 0.01");
         return listed;
     }
 
@@ -30,7 +30,7 @@ public class SettingsTests
         Assert.Contains("::Skin", host.Drawn);
         Assert.Contains("[flag-us]", host.Drawn);
         Assert.Equal("urostyle", ((legendav4)Host.Part("urostilo").GetComponent(typeof(legendav4))).text);
-        Assert.Equal("plano-us", Host.Part("plano-sagital").GetComponent<Renderer>().sharedMaterial.mainTexture.name);
+        Assert.Contains("frog/organs/plano-sagital tag=planos visible=yes material=planos (Instance) texture=plano-us ", host.Printed("parts"));
         Assert.Equal("urostyle", Search(host, "uros"));
         Assert.Equal("us", PlayerPrefs.GetString("line"));
 
@@ -54,7 +54,7 @@ public class SettingsTests
         host.Press(":: Esqueleto");
         Assert.Equal("day sky", RenderSettings.skybox.name);
         host.Press("[sun]");
-        Assert.Equal("night sky", RenderSettings.skybox.name);
+        Assert.Contains("skybox night sky", host.Printed("screen"));
         Assert.Equal("hidden base none", Host.Look("base"));
         Assert.Equal(0, botaoSkybox.claro);
         host.Press("[moon]");
@@ -85,8 +85,8 @@ public class SettingsTests
         var host = new Host();
         host.Do("fps 5", "wait 2");
         Assert.Equal(5, framerate.framerate2);
-        Assert.Equal("Framerate:5.00", Host.Part("framerate").GetComponent<GUIText>().text);
-        Assert.Equal("cerebro-low", Mesh);
+        Assert.Contains("GUIText framerate \"Framerate:5.00\"", host.Printed("screen"));
+        Assert.Contains(" mesh=cerebro-low ", host.Printed("parts"));
         host.Do("fps 15", "wait 2");
         Assert.Equal("cerebro-low", Mesh);
         host.Do("fps 30", "wait 2");

@@ -23,9 +23,11 @@ public class StartTests
     }
 
     [Fact]
-    public void LoadingScreensOpenTheActivationScene()
+    public void LoadingScreensStartedByNameOpenTheActivationScene()
     {
-        var host = new Host(scene: 4);
+        var host = new Host(scene: -1);
+        host.Player.Run(new System.IO.StringReader(string.Empty), "loading");
+        Assert.StartsWith("scene 4 loading", host.Out.ToString());
         Assert.Contains("[loading]", host.Drawn);
         Assert.Contains("carregando / loading", host.Drawn);
         Assert.Contains("Aguarde...", host.Drawn);
@@ -35,8 +37,14 @@ public class StartTests
         host.Do("wait 1");
         Assert.Equal(1, Application.loadedLevel);
 
-        new Host(scene: 5);
+        host = new Host(scene: -1);
+        host.Player.Run(new System.IO.StringReader(string.Empty), "aguarde");
+        Assert.StartsWith("scene 5 aguarde", host.Out.ToString());
         Assert.Equal(1, Application.loadedLevel);
+
+        host = new Host(scene: -1);
+        host.Player.Run(new System.IO.StringReader(string.Empty), "viewer");
+        Assert.Equal(0, Application.loadedLevel);
     }
 
     [Fact]
