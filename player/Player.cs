@@ -1,5 +1,6 @@
-// The host's part: starts on scene 0 (or a loading screen, which leads on to the activation), takes typed commands as the user's input, runs the frame
-// loop, and prints scene loads, URLs opened, quits, log lines and what the screen shows.
+// The host's part: starts on scene 0 (or a loading screen, which leads on to the activation), takes
+// typed commands as the user's input, runs the frame loop, and prints scene loads, URLs opened,
+// quits, log lines and what the screen shows.
 using System;
 using System.Globalization;
 using System.IO;
@@ -29,9 +30,9 @@ public sealed class Player
     /// activation, so no start passes the licence check. Then runs the commands.</summary>
     public void Run(TextReader input, string start)
     {
-        if (start != null && start != "loading" && start != "aguarde") output.WriteLine("no start scene " + start + ": starting on scene 0");
-        Engine.Load(start == "loading" || start == "aguarde" ? Engine.scenes.First(s => s.name == start) : Engine.SceneAt(0));
-        Frames(1);
+        bool loadingScreen = start == "loading" || start == "aguarde";
+        if (start != null && !loadingScreen) output.WriteLine("no start scene " + start + ": starting on scene 0");
+        Load(loadingScreen ? Engine.scenes.First(s => s.name == start).index : 0);
         Execute("screen");
         string line;
         while (!Engine.quit && (line = input.ReadLine()) != null)

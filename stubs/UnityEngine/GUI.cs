@@ -154,8 +154,7 @@ namespace UnityEngine
         /// it, within what it held last frame.</summary>
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options)
         {
-            var area = Area;
-            var rect = new Rect(area.x, area.y, area.width, area.height);
+            var rect = Area;
             foreach (var option in options)
             {
                 rect.width = option.width ?? rect.width;
