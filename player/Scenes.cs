@@ -273,6 +273,7 @@ public static class Scenes
 
         var skinLayer = Layer<botaoPele>("Pele", "Skin", "Piel");
         skinLayer.mat = Mat("pele");
+        skinLayer.mat2 = Mat("cauda");
         skinLayer.mat3 = Mat("pelos");
         skinLayer.tooltip2br = "pele: normal, raio-x, oculta";
         skinLayer.tooltip2us = "skin: normal, x-ray, hidden";

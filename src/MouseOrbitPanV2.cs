@@ -56,9 +56,9 @@ public class MouseOrbitPanV2 : MonoBehaviour
         distance = Mathf.Clamp(distance - Input.GetAxis("Mouse ScrollWheel") * 100f * distance * Time.deltaTime, distanceMin, (float)distanceMax);
         x += distance * 0f;
         Quaternion rotation = Quaternion.Euler(y, x, 0f);
-        Vector3 position = rotation * new Vector3(0f, 0f, 0f - distance) + target.position;
         if ((bool)target)
         {
+            Vector3 position = rotation * new Vector3(0f, 0f, 0f - distance) + target.position;
             if (pan.cc == "0" && Input.GetMouseButton(0))
             {
                 // The horizontal drag speed grows with distance. The vertical speed does not.

@@ -152,19 +152,21 @@ public class botaoCirculacao : MonoBehaviour
             estados3 = GameObject.FindGameObjectsWithTag("coracao");
             foreach (GameObject veia in estados)
             {
+                veia.GetComponent<Renderer>().enabled = true;
                 veia.GetComponent<Renderer>().material = xrayven;
                 veia.GetComponent<Collider>().enabled = false;
             }
             foreach (GameObject arteria in estados2)
             {
+                arteria.GetComponent<Renderer>().enabled = true;
                 arteria.GetComponent<Renderer>().material = xrayart;
                 arteria.GetComponent<Collider>().enabled = false;
             }
             foreach (GameObject coracao in estados3)
             {
-                // The heart gets the arterial x-ray material here, unlike the button path, which
-                // uses xray.
-                coracao.GetComponent<Renderer>().material = xrayart;
+                // The heart gets xray here, as on the button path.
+                coracao.GetComponent<Renderer>().enabled = true;
+                coracao.GetComponent<Renderer>().material = xray;
                 coracao.GetComponent<Collider>().enabled = false;
             }
             // Only the searched target gets its normal material back, so it stands out against the

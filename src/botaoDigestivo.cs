@@ -351,7 +351,7 @@ public class botaoDigestivo : MonoBehaviour
             }
             this.btnDigestivo = 0;
         }
-        // Search highlight. Everything is made x-ray and non-clickable, then only the target gets
+        // Search highlight. Everything is shown x-ray and non-clickable, then only the target gets
         // its group's own material back. btnDigestivo is set to 0 so the next press hides the
         // body.
         if (search == 1)
@@ -369,6 +369,7 @@ public class botaoDigestivo : MonoBehaviour
             int length = objArray.Length;
             while (index < length)
             {
+                objArray[index].GetComponent<Renderer>().enabled = true;
                 objArray[index].GetComponent<Renderer>().material = this.xray;
                 objArray[index].GetComponent<Collider>().enabled = false;
                 index++;
@@ -378,6 +379,7 @@ public class botaoDigestivo : MonoBehaviour
             int length2 = objArray2.Length;
             while (index1 < length2)
             {
+                objArray2[index1].GetComponent<Renderer>().enabled = true;
                 objArray2[index1].GetComponent<Renderer>().material = this.xray;
                 objArray2[index1].GetComponent<Collider>().enabled = false;
                 index1++;
@@ -387,6 +389,7 @@ public class botaoDigestivo : MonoBehaviour
             int length3 = objArray3.Length;
             while (index2 < length3)
             {
+                objArray3[index2].GetComponent<Renderer>().enabled = true;
                 objArray3[index2].GetComponent<Renderer>().material = this.xray;
                 objArray3[index2].GetComponent<Collider>().enabled = false;
                 index2++;
@@ -396,6 +399,7 @@ public class botaoDigestivo : MonoBehaviour
             int length4 = objArray4.Length;
             while (index3 < length4)
             {
+                objArray4[index3].GetComponent<Renderer>().enabled = true;
                 objArray4[index3].GetComponent<Renderer>().material = this.xray;
                 objArray4[index3].GetComponent<Collider>().enabled = false;
                 index3++;
@@ -405,6 +409,7 @@ public class botaoDigestivo : MonoBehaviour
             int length5 = objArray5.Length;
             while (index4 < length5)
             {
+                objArray5[index4].GetComponent<Renderer>().enabled = true;
                 objArray5[index4].GetComponent<Renderer>().material = this.xray;
                 objArray5[index4].GetComponent<Collider>().enabled = false;
                 index4++;
@@ -414,6 +419,7 @@ public class botaoDigestivo : MonoBehaviour
             int length6 = objArray6.Length;
             while (index5 < length6)
             {
+                objArray6[index5].GetComponent<Renderer>().enabled = true;
                 objArray6[index5].GetComponent<Renderer>().material = this.xray;
                 objArray6[index5].GetComponent<Collider>().enabled = false;
                 index5++;
@@ -423,6 +429,7 @@ public class botaoDigestivo : MonoBehaviour
             int length7 = objArray7.Length;
             while (index6 < length7)
             {
+                objArray7[index6].GetComponent<Renderer>().enabled = true;
                 objArray7[index6].GetComponent<Renderer>().material = this.xray;
                 objArray7[index6].GetComponent<Collider>().enabled = false;
                 index6++;
@@ -432,6 +439,7 @@ public class botaoDigestivo : MonoBehaviour
             int length8 = objArray8.Length;
             while (index7 < length8)
             {
+                objArray8[index7].GetComponent<Renderer>().enabled = true;
                 objArray8[index7].GetComponent<Renderer>().material = this.xray;
                 objArray8[index7].GetComponent<Collider>().enabled = false;
                 index7++;

@@ -229,20 +229,28 @@ public Material xray;
 							estados8 = GameObject.FindGameObjectsWithTag("prostata");
 							
 							foreach(GameObject valor in estados){valor.GetComponent<Renderer>().material = xray;
+					                                              valor.GetComponent<Renderer>().enabled = true;
 					                                              valor.GetComponent<Collider>().enabled = false;}
 							foreach(GameObject valor in estados2){valor.GetComponent<Renderer>().material = xray;
+					                                              valor.GetComponent<Renderer>().enabled = true;
 					                                              valor.GetComponent<Collider>().enabled = false;}
 							foreach(GameObject valor in estados3){valor.GetComponent<Renderer>().material = xray;
+					                                              valor.GetComponent<Renderer>().enabled = true;
 					                                              valor.GetComponent<Collider>().enabled = false;}
 							foreach(GameObject valor in estados4){valor.GetComponent<Renderer>().material = xray;
+					                                              valor.GetComponent<Renderer>().enabled = true;
 					                                              valor.GetComponent<Collider>().enabled = false;}
 							foreach(GameObject valor in estados5){valor.GetComponent<Renderer>().material = xray;
+					                                              valor.GetComponent<Renderer>().enabled = true;
 					                                              valor.GetComponent<Collider>().enabled = false;}
 							foreach(GameObject valor in estados6){valor.GetComponent<Renderer>().material = xray;
+					                                              valor.GetComponent<Renderer>().enabled = true;
 					                                              valor.GetComponent<Collider>().enabled = false;}
 							foreach(GameObject valor in estados7){valor.GetComponent<Renderer>().material = xray;
+					                                              valor.GetComponent<Renderer>().enabled = true;
 					                                              valor.GetComponent<Collider>().enabled = false;}
 							foreach(GameObject valor in estados8){valor.GetComponent<Renderer>().material = xray;
+					                                              valor.GetComponent<Renderer>().enabled = true;
 					                                              valor.GetComponent<Collider>().enabled = false;}
 			
 			// If realtag matches none of these tags, everything stays see-through and nothing is

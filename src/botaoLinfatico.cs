@@ -112,16 +112,21 @@ public class botaoLinfatico : MonoBehaviour
 				estados3 = GameObject.FindGameObjectsWithTag("gruposnodulos");
 				for (var x = 0; x < estados.Length; x++)
 				{
+					estados[x].GetComponent<Renderer>().enabled = true;
 					estados[x].GetComponent<Renderer>().material = xray;
 					estados[x].GetComponent<Collider>().enabled = false;
 				}
 				for (var z = 0; z < estados3.Length; z++)
 				{
+					estados3[z].GetComponent<Renderer>().enabled = true;
 					estados3[z].GetComponent<Renderer>().material = xray;
 					estados3[z].GetComponent<Collider>().enabled = false;
 				}
 				for (var y = 0; y < estados2.Length; y++)
+				{
+					estados2[y].GetComponent<Renderer>().enabled = true;
 					estados2[y].GetComponent<Renderer>().material = xray;
+				}
 				
 				// Only the searched object gets its opaque material back. Its collider stays off
 				// like the rest of the layer.

@@ -223,24 +223,28 @@ public class botaoNervoso : MonoBehaviour
               
               foreach (GameObject g in estados)
               {
+                  g.GetComponent<Renderer>().enabled = true;
                   g.GetComponent<Renderer>().material = xray;
                   g.GetComponent<Collider>().enabled = false;
               }   
               
               foreach (GameObject g in estados1)
               {
+                  g.GetComponent<Renderer>().enabled = true;
                   g.GetComponent<Renderer>().material = xray;
                   g.GetComponent<Collider>().enabled = false;
               }   
               
               foreach (GameObject g in estados2)
               {
+                  g.GetComponent<Renderer>().enabled = true;
                   g.GetComponent<Renderer>().material = xray;
                   g.GetComponent<Collider>().enabled = false;
               }   
               
               foreach (GameObject g in estados3)
               {
+                  g.GetComponent<Renderer>().enabled = true;
                   g.GetComponent<Renderer>().material = xray;
                   g.GetComponent<Collider>().enabled = false;
               }   
@@ -248,6 +252,7 @@ public class botaoNervoso : MonoBehaviour
               
               foreach (GameObject g in estados4)
               {
+                  g.GetComponent<Renderer>().enabled = true;
                   g.GetComponent<Renderer>().material = xray;
                   g.GetComponent<Collider>().enabled = false;
               }   

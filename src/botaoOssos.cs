@@ -94,9 +94,9 @@ public class botaoOssos : MonoBehaviour
                 if (GUI.Button(new Rect(10, 80*onScreenControl.dsy, 120*onScreenControl.dsm, 50*onScreenControl.dsy), ":: " + rotulo))
                 {
                
-               // Only "osso" goes x-ray here. estados2 is overwritten with bones, so cartilage is
-               // no longer referenced until the next refill.
-               estados2 = GameObject.FindGameObjectsWithTag("osso");
+               // Only "osso" goes x-ray here. estados is refilled with bones, so a restore still
+               // running keeps its cartilage array.
+               estados = GameObject.FindGameObjectsWithTag("osso");
 
                 // When the skin is in state 2 (normal), this press asks botaoPele to x-ray through
                 // search 1 and asks botaoMusculatura to hide through search 2, instead of x-raying
@@ -108,7 +108,7 @@ public class botaoOssos : MonoBehaviour
                 }
                 else{
 
-              foreach (GameObject g in estados2)
+              foreach (GameObject g in estados)
               {
                   g.GetComponent<Renderer>().material = xray;
                   g.GetComponent<Collider>().enabled = false;
@@ -130,12 +130,14 @@ public class botaoOssos : MonoBehaviour
               
               foreach (GameObject g in estados)
               {
+                  g.GetComponent<Renderer>().enabled = true;
                   g.GetComponent<Renderer>().material = xray;
                   g.GetComponent<Collider>().enabled = false;
               }   
               
                foreach (GameObject g in estados2)
               {
+                  g.GetComponent<Renderer>().enabled = true;
                   g.GetComponent<Renderer>().material = xray;
                   g.GetComponent<Collider>().enabled = false;
               }   
@@ -143,6 +145,7 @@ public class botaoOssos : MonoBehaviour
               
               foreach (GameObject g in estados3)
               {
+                  g.GetComponent<Renderer>().enabled = true;
                   g.GetComponent<Renderer>().material = xray;
                   g.GetComponent<Collider>().enabled = false;
               }   

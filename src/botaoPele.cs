@@ -93,9 +93,8 @@ GUI.skin = myskin;
                 	{
                   
                   
-                    // Restoring sets only skin renderers and materials. "cauda" gets only its
-                    // collider back, because state 0 hid its renderer and nothing here turns it on
-                    // again.
+                    // Restoring turns every group's renderer back on with its own material;
+                    // "cauda" also gets its collider back.
                     foreach (GameObject g in estados)
                     {
                         g.GetComponent<Renderer>().enabled = true;
@@ -104,6 +103,8 @@ GUI.skin = myskin;
                     
                      foreach (GameObject g in estados2)
       	              {
+      	                  g.GetComponent<Renderer>().enabled = true;
+      	                  g.GetComponent<Renderer>().material = mat2;
       	                  g.GetComponent<Collider>().enabled = true;
       	              }
                     
@@ -180,6 +181,7 @@ GUI.skin = myskin;
                   
                     foreach (GameObject g in estados)
                     {
+                        g.GetComponent<Renderer>().enabled = true;
                         g.GetComponent<Renderer>().material = xray;
                     }
                     
@@ -189,6 +191,7 @@ GUI.skin = myskin;
       	              }
                     foreach (GameObject g in estados3)
                     {
+                        g.GetComponent<Renderer>().enabled = true;
                         g.GetComponent<Renderer>().material = xray;
                     }
                     

@@ -115,8 +115,11 @@ myVariable=0;
 
 //Search..................
 		if(search==1){
-		// The arrays are fetched again here because FindGameObjectsWithTag skips inactive objects;
-		// parts hidden by the 0 state stay out.
+		// Parts hidden by the 0 state are made active first, because FindGameObjectsWithTag skips
+		// inactive objects and the arrays are fetched again here.
+	foreach (GameObject x in estados)x.active=true;
+	foreach (GameObject x in estados2)x.active=true;
+	foreach (GameObject x in estados3)x.active=true;
 		estados=GameObject.FindGameObjectsWithTag("testiculos");
 		estados2=GameObject.FindGameObjectsWithTag("estranho");
 		estados3=GameObject.FindGameObjectsWithTag("dutoeferente");		
@@ -156,6 +159,9 @@ foreach (GameObject x in estados3){
 		
 
 		
+	foreach (GameObject x in estados)x.active=true;
+	foreach (GameObject x in estados2)x.active=true;
+	foreach (GameObject x in estados3)x.active=true;
 	estados=GameObject.FindGameObjectsWithTag("testiculos");
 		estados2=GameObject.FindGameObjectsWithTag("estranho");
 		estados3=GameObject.FindGameObjectsWithTag("dutoeferente");	

@@ -174,25 +174,30 @@ myVariable=2;
 
 		
 foreach (GameObject x in estados){
+		x.GetComponent<Renderer>().enabled=true;
 		x.GetComponent<Renderer>().material=xray;
 	x.GetComponent<Collider>().enabled=false;
 }
 		
 foreach (GameObject x in estados2){
+		x.GetComponent<Renderer>().enabled=true;
 		x.GetComponent<Renderer>().material=xray;
 		x.GetComponent<Collider>().enabled=false;
 }
 
 foreach (GameObject x in estados3){
+		x.GetComponent<Renderer>().enabled=true;
 		x.GetComponent<Renderer>().material=xray;
 		x.GetComponent<Collider>().enabled=false;
 }
 
 foreach (GameObject x in estados4){
+		x.GetComponent<Renderer>().enabled=true;
 		x.GetComponent<Renderer>().material=xray;
 		x.GetComponent<Collider>().enabled=false;
 }
 foreach (GameObject x in estados5){
+		x.GetComponent<Renderer>().enabled=true;
 		x.GetComponent<Renderer>().material=xray;
 	x.GetComponent<Collider>().enabled=false;
 }

@@ -39,10 +39,10 @@ public class framerate : MonoBehaviour
         {
             base.GetComponent<GUIText>().text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Framerate:", (this.accum / ((float) this.frames)).ToString("f2"));
             framerate2 = (int)(this.accum / ((float) this.frames));
+            bu = this.accum / ((float) this.frames);
             this.timeleft = this.updateInterval;
             this.accum = 0f;
             this.frames = 0;
-            bu = this.accum / ((float) this.frames);
         }
     }
 }

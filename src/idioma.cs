@@ -68,6 +68,7 @@ public class idioma : MonoBehaviour
                 bx = "sp";
                 this.mostraridioma = false;
                 mysearchV2.update = 1;
+                PlayerPrefs.SetString("line", "sp");
             }
         }
     }
@@ -84,6 +85,10 @@ public class idioma : MonoBehaviour
             if (line == "br")
             {
                 bx = "br";
+            }
+            if (line == "sp")
+            {
+                bx = "sp";
             }
             if (line == "la-br")
             {

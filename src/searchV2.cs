@@ -16,14 +16,16 @@ public GameObject oldtarget;
 	public void Update () {
 if(search==1){
 print(oldtarget);
-// The bone picked last time is found by the "select" tag; its tag is put back before a new bone
-// takes it. Nothing is found when no bone has the tag.
+// The bone picked last time is found by the "select" tag; its label goes and its tag is put back
+// before a new bone takes it. Nothing is found when no bone has the tag.
 oldtarget=GameObject.FindWithTag("select");
-Destroy(GetComponent<gizmoleg>());
+if(oldtarget!=null){
+Destroy(oldtarget.GetComponent<gizmoleg>());
 oldtarget.tag=realtag;
+}
 // Keys must match the names in each language's table exactly. A name with no entry leaves target2
 // at its previous value, so the last bone found is chosen again.
-if(idioma.bx=="br")
+if(idioma.bx=="br" || idioma.bx=="la-br")
 {
 // Paths are offset by one: the second vertebra maps to the object named "1st. vertebrae", since
 // the atlas is Cube_002.
@@ -80,7 +82,7 @@ if(target1=="quadrado-jugal") {target2="frog/cranio-r/quadrato-jugal";}
 if(target1=="esquamosal") {target2="frog/cranio-r/squamosal";}
 if(target1=="dentes") {target2="frog/cranio-r/dentes";}	
 }
-if(idioma.bx=="us")
+if(idioma.bx=="us" || idioma.bx=="la-us")
 {
 if(target1=="atlas") {target2="frog/skeleton/Cube_002";} 
 if(target1=="2nd vertebra") {target2="frog/skeleton/1st. vertebrae";} 

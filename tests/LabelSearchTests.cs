@@ -94,6 +94,23 @@ public class LabelSearchTests
         host.Do("wait 0.1");
         Assert.Equal("select", Host.Part("tibiofibula").tag);
         Assert.Equal("osso", Host.Part("femur").tag);
+        Assert.Null(Host.Part("femur").GetComponent<gizmoleg>());
+
+        host.Press("excluir selecionados");
+        host.Press("incluir selecionados");
+        Assert.Null(GameObject.FindWithTag("select"));
+        host.Press(string.Empty);
+        host.Do("type fem", "wait 0.01");
+        host.Press("femur");
+        host.Do("wait 0.1");
+        Assert.Equal("select", Host.Part("femur").tag);
+
+        PlayerPrefs.SetString("line", "la-br");
+        host = new Host(keepPrefs: true);
+        host.Do("click 673 27", "type isq", "wait 0.01");
+        host.Press("isquio");
+        host.Do("wait 0.1");
+        Assert.Equal("select", Host.Part("ischium").tag);
     }
 
     [Fact]

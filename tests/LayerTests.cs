@@ -19,7 +19,7 @@ public class LayerTests
         Assert.Equal("hidden xray off", Host.Look("cauda"));
         host.Press("   Pele");
         Assert.Equal("shown pele on", Host.Look("pele-ventral"));
-        Assert.Equal("hidden xray on", Host.Look("cauda"));
+        Assert.Equal("shown cauda on", Host.Look("cauda"));
         Assert.Equal("shown pelos on", Host.Look("pelos"));
         Assert.Contains("::Pele", host.Drawn);
 
@@ -96,6 +96,14 @@ public class LayerTests
         Assert.Equal("shown cartilagem on", Host.Look("supra-scapula"));
         host.Do("wait 0.01");
         Assert.Contains(" : Esqueleto", host.Drawn);
+
+        host.Press(" : Esqueleto");
+        host.Press(" : Pele");
+        host.Do("click 673 27", "type tibio", "wait 0.01");
+        host.Press("tibiofibula");
+        host.Do("wait 0.1");
+        Assert.Equal("shown xray off", Host.Look("femur"));
+        Assert.Equal("shown xray on", Host.Look("pele-dorsal"));
     }
 
     [Fact]
@@ -123,14 +131,14 @@ public class LayerTests
         botaoCirculacao.search = 1;
         host.Do("wait 0.02");
         Assert.Equal("shown arterial (Instance) off", Host.Look("aorta"));
-        Assert.Equal("shown xray arterial off", Host.Look("coracao"));
+        Assert.Equal("shown xray off", Host.Look("coracao"));
         Assert.Equal("shown xray venoso off", Host.Look("veia-cava"));
         host.Do("wait 0.01");
         Assert.Contains(" : Circulatório", host.Drawn);
 
         botaoCirculacao.search = 2;
         host.Do("wait 0.02");
-        Assert.Equal("hidden xray arterial off", Host.Look("coracao"));
+        Assert.Equal("hidden xray off", Host.Look("coracao"));
         host.Press("   Circulatório");
         Assert.Equal("shown coracao (Instance) on", Host.Look("coracao"));
     }
@@ -158,6 +166,16 @@ public class LayerTests
         Assert.Equal("shown pancreas (Instance) on", Host.Look("pancreas"));
         Assert.Equal("shown cecon on", Host.Look("ceco"));
         Assert.Equal("shown colon on", Host.Look("colon"));
+
+        botaoDigestivo.search = 2;
+        host.Do("wait 0.02");
+        Assert.Equal("hidden figado off", Host.Look("figado"));
+        searchV2.realtag = "figado";
+        searchV2.target = Host.Part("figado");
+        botaoDigestivo.search = 1;
+        host.Do("wait 0.02");
+        Assert.Equal("shown figado off", Host.Look("figado"));
+        Assert.Equal("shown xray off", Host.Look("estomago"));
     }
 
     [Fact]
@@ -232,6 +250,22 @@ public class LayerTests
         Assert.Equal("shown estranho (Instance) on", Host.Look("corpo-adiposo"));
         Assert.Equal("shown dutoeferente (Instance) on", Host.Look("ducto-eferente"));
         Assert.Equal(2, botaoReprodutor.reprodutor);
+
+        host.Press(":: Reprodutor");
+        host.Press(" : Reprodutor");
+        searchV2.realtag = "estranho";
+        searchV2.target = Host.Part("corpo-adiposo");
+        botaoReprodutor.search = 1;
+        host.Do("wait 0.02");
+        Assert.Equal("shown estranho (Instance) none", Host.Look("corpo-adiposo"));
+        Assert.Equal("shown xray none", Host.Look("testiculo"));
+        host.Press(" : Reprodutor");
+        botaoReprodutor.search = 2;
+        host.Do("wait 0.02");
+        Assert.Equal("shown xray none", Host.Look("ducto-eferente"));
+        host.Press("   Reprodutor");
+        Assert.Equal("shown testiculos (Instance) on", Host.Look("testiculo"));
+        Assert.Equal("shown dutoeferente (Instance) on", Host.Look("ducto-eferente"));
     }
 
     [Fact]

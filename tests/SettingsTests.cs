@@ -44,7 +44,7 @@ public class SettingsTests
         Assert.Contains(":: Circulatorio", host.Drawn);
         Assert.Equal("cola", ((legendav4)Host.Part("cauda").GetComponent(typeof(legendav4))).text);
         Assert.Equal("tibiofibula", Search(host, "tibio"));
-        Assert.Equal("us", PlayerPrefs.GetString("line"));
+        Assert.Equal("sp", PlayerPrefs.GetString("line"));
     }
 
     [Fact]
@@ -85,6 +85,7 @@ public class SettingsTests
         var host = new Host();
         host.Do("fps 5", "wait 2");
         Assert.Equal(5, framerate.framerate2);
+        Assert.Equal(5f, framerate.bu, 2);
         Assert.Contains("GUIText framerate \"Framerate:5.00\"", host.Printed("screen"));
         Assert.Contains(" mesh=cerebro-low ", host.Printed("parts"));
         host.Do("fps 15", "wait 2");
