@@ -6,7 +6,7 @@ public class botaoGenitalUrinario:  MonoBehaviour {
 	/// Button state: 0 shows "hide all", 1 "show all", 3 "see-through set A", 2 "see-through set
 	/// B". Starting at 3 means the first press turns part of the group see-through.
 	/// </summary>
-	private int myVariable= 3; 
+	private int btnGenitalUrinario= 3; 
 /// <summary>
 /// Set from outside: 1 applies a search highlight, 2 hides the whole group; OnGUI resets it to 0
 /// after acting on it.
@@ -61,8 +61,8 @@ public Material xray;
 	
 
 	/// <summary>
-	/// OnGUI can run several times per frame, but each branch changes myVariable, so one press
-	/// advances the cycle by exactly one state.
+	/// OnGUI can run several times per frame, but each branch changes btnGenitalUrinario, so one
+	/// press advances the cycle by exactly one state.
 	/// </summary>
 	void OnGUI(){
 		
@@ -78,7 +78,7 @@ public Material xray;
 
     	// Only this state and the search handlers refill every estados array; state 1 relies on
     	// the arrays already holding the hidden objects.
-    	if(myVariable == 0){
+    	if(btnGenitalUrinario == 0){
 	    		if(GUI.Button(new Rect((10), (460), (110), (50)), " : " + rotulo)){
 				estados = GameObject.FindGameObjectsWithTag("testiculos");
 							estados2 = GameObject.FindGameObjectsWithTag("rins");
@@ -104,12 +104,12 @@ public Material xray;
 							foreach(GameObject valor in estados8){valor.GetComponent<Renderer>().enabled = false;}  
 	
 			
-				myVariable = 1;
+				btnGenitalUrinario = 1;
 			}
 }
 	// Restores each group's own material captured in Main and re-enables colliders, undoing both
 	// the hide and the see-through steps.
-	if(myVariable  == 1){
+	if(btnGenitalUrinario  == 1){
 	    		if(GUI.Button(new Rect((10), (460), (110), (50)),  "   " + rotulo)){
 				
 						
@@ -140,12 +140,12 @@ public Material xray;
 					                                              valor.GetComponent<Collider>().enabled = true;}
 							
 			
-				myVariable = 3;
+				btnGenitalUrinario = 3;
 			}
 }
 		// Makes testiculos, rins, penis and prostata see-through and unclickable; the other four
 		// keep their material until state 2.
-		if(myVariable == 3){
+		if(btnGenitalUrinario == 3){
 			
 			if(GUI.Button(new Rect((10), (460), (110), (50)), "::: " + rotulo)){
 
@@ -169,14 +169,14 @@ public Material xray;
 							
 				// Next press goes to state 2, which covers the remaining groups, so two presses
 				// make all eight see-through.
-				myVariable = 2;
+				btnGenitalUrinario = 2;
 }
 
 }
 
 		// estados2 is not refilled here; it reuses the array from the last lookup and gets the
 		// xray material again.
-		if(myVariable == 2){
+		if(btnGenitalUrinario == 2){
 			
 			if(GUI.Button(new Rect((10), (460), (110), (50)), ":: " + rotulo)){
 
@@ -202,7 +202,7 @@ public Material xray;
 							
 												
 				// All eight groups are now see-through; the next press hides everything.
-				myVariable = 0;
+				btnGenitalUrinario = 0;
 }
 
 }
@@ -268,7 +268,7 @@ public Material xray;
 					search = 0;
 					// Leaves the cycle on "hide all", so the next press hides the see-through
 					// model.
-					myVariable = 0; 
+					btnGenitalUrinario = 0; 
 						}	
 
 		// Hides renderers and colliders of all eight groups at once; unlike state 0, colliders go
@@ -310,7 +310,7 @@ public Material xray;
 			
 					search = 0;
 					// Leaves the cycle on "show all", so the next press brings the group back.
-					myVariable = 1; 
+					btnGenitalUrinario = 1; 
 						}	
 
 

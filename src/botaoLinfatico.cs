@@ -12,7 +12,7 @@ public class botaoLinfatico : MonoBehaviour
 	/// Starts at 2, which shows the full lymphatic layer. Each click moves it 2 -&gt; 0 -&gt; 1
 	/// -&gt; 2.
 	/// </summary>
-	private int myVariable = 2;
+	private int btnLinfatico = 2;
 	public GameObject[] estados;
 	public Material mat;
 	public GameObject[] estados2;
@@ -37,9 +37,9 @@ public class botaoLinfatico : MonoBehaviour
 		if (idioma.bx == "sp" ) { rotulo = rotulosp; }
 		
 		// The three blocks run in order within one OnGUI call. A click in one block changes
-		// myVariable before the next block is tested, so the next state's button can draw during
+		// btnLinfatico before the next block is tested, so the next state's button can draw during
 		// that same call.
-		if (myVariable == 0) {
+		if (btnLinfatico == 0) {
 			if (GUI.Button(new Rect(10, 520, 110, 50), " : " + rotulo)) {
 				estados = GameObject.FindGameObjectsWithTag("noduloslinfaticos");
 				estados2 = GameObject.FindGameObjectsWithTag("vasoslinfaticos");
@@ -53,11 +53,11 @@ public class botaoLinfatico : MonoBehaviour
 				for (var z = 0; z < estados3.Length; z++) {
 					estados3[z].GetComponent<Renderer>().enabled = false;
 				}
-				myVariable = 1;
+				btnLinfatico = 1;
 			}
 		}
 		
-		if (myVariable == 1) {
+		if (btnLinfatico == 1) {
 			// These loops use the arrays found in the previous state and do not search again. In
 			// the hidden state, FindGameObjectsWithTag still returns the tagged objects because
 			// only their renderers are turned off.
@@ -79,11 +79,11 @@ public class botaoLinfatico : MonoBehaviour
 					estados2[y].GetComponent<Renderer>().material = mat2;
 				}
 
-				myVariable = 2;
+				btnLinfatico = 2;
 			}
 		}
 		
-		if (myVariable == 2) {
+		if (btnLinfatico == 2) {
 			if (GUI.Button(new Rect(10, 520, 110, 50), ":: " + rotulo)) {
 				estados = GameObject.FindGameObjectsWithTag("noduloslinfaticos");
 				estados2 = GameObject.FindGameObjectsWithTag("vasoslinfaticos");
@@ -101,7 +101,7 @@ public class botaoLinfatico : MonoBehaviour
 				for (var y = 0; y < estados2.Length; y++)
 					estados2[y].GetComponent<Renderer>().material = xray;
 
-				myVariable = 0;
+				btnLinfatico = 0;
 				
 			}
 		}
@@ -136,7 +136,7 @@ public class botaoLinfatico : MonoBehaviour
 				
 				search = 0;
 				// Leaves the button in x-ray state so the next click hides the layer.
-				myVariable = 0;
+				btnLinfatico = 0;
 		}
 		
 		
@@ -160,7 +160,7 @@ public class botaoLinfatico : MonoBehaviour
 				search = 0;
 				// Leaves the button in hidden state so the next click restores the layer solid
 				// with its colliders on.
-				myVariable = 1;
+				btnLinfatico = 1;
 		}
 		
     }

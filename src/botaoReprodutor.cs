@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class botaoReprodutor : MonoBehaviour {
-	private int myVariable = 2;
+	private int btnReprodutor = 2;
 	[System.NonSerialized]
 	static public int search;
 	public GameObject[] estados;
@@ -44,7 +44,7 @@ void OnGUI () {
 
 	// Cycle is 2 (normal) -> 0 (hidden) -> 1 (restore) -> 2; the label prefix " : ", "   " or "::
 	// " shows which click comes next.
-	if(myVariable==0)
+	if(btnReprodutor==0)
 	if(GUI.Button (new Rect (10,520,110,50)," : "+rotulo)){
 	// Hiding deactivates the whole objects, so the restore step below must reactivate them before
 	// touching renderers.
@@ -52,13 +52,13 @@ void OnGUI () {
 	foreach (GameObject x in estados2)x.active=false;
 	foreach (GameObject x in estados3)x.active=false;
 	reprodutor=0;
-	myVariable=1;
+	btnReprodutor=1;
 	}
 	
 	
 	
 	
-	if(myVariable==1)
+	if(btnReprodutor==1)
 if (GUI.Button (new Rect (10,520,110,50),"   "+rotulo)){	
 foreach (GameObject x in estados){
 		x.active=true;
@@ -84,7 +84,7 @@ foreach (GameObject x in estados3){
 		// parts are back.
 		botaoUrinario.componente=1;
 		reprodutor=2;
-		myVariable=2;
+		btnReprodutor=2;
 } 
 
 	
@@ -92,7 +92,7 @@ foreach (GameObject x in estados3){
 	
 	
 	
-	if(myVariable==2)
+	if(btnReprodutor==2)
 if (GUI.Button (new Rect (10,520,110,50),":: "+rotulo)){	
 foreach (GameObject x in estados){
 		x.GetComponent<Renderer>().material=xray;		
@@ -109,7 +109,7 @@ foreach (GameObject x in estados3){
 		Destroy(x.GetComponent<Collider>());
 }
 reprodutor=1;
-myVariable=0;	
+btnReprodutor=0;	
 } 
 	
 
@@ -149,7 +149,7 @@ foreach (GameObject x in estados3){
 		if(searchV2.realtag=="dutoeferente")searchV2.target.GetComponent<Renderer>().material=mat3;
 			search=0;
 			// After a search the next click is the hide step, state 0.
-			myVariable=0;
+			btnReprodutor=0;
 		}
 		
 		
@@ -183,7 +183,7 @@ foreach (GameObject x in estados3){
 			search=0;
 			// Search mode 2 leaves the parts x-rayed and sets state 1, so the next click restores
 			// them.
-			myVariable=1;
+			btnReprodutor=1;
 		}
 }
 

@@ -6,7 +6,7 @@ public class botaoRespiratorio : MonoBehaviour {
 	/// Cycle is 3 (normal) -&gt; 2 -&gt; 0 -&gt; 1 -&gt; 3; each click moves one step and x-rays
 	/// more parts, then hides and restores.
 	/// </summary>
-	private int myVariable = 3;
+	private int btnRespiratorio = 3;
 	[System.NonSerialized]
 	static public int search;
 	public GameObject[] estados;
@@ -51,7 +51,7 @@ void OnGUI () {
 
 	// Arrays are fetched again every frame so the click handler works on the current scene
 	// objects.
-	if(myVariable==0){
+	if(btnRespiratorio==0){
 		estados=GameObject.FindGameObjectsWithTag("pulmao");
 		estados2=GameObject.FindGameObjectsWithTag("traqueia");
 		estados3=GameObject.FindGameObjectsWithTag("laringe");
@@ -65,14 +65,14 @@ void OnGUI () {
 	foreach (GameObject x in estados3)x.GetComponent<Renderer>().enabled=false;
 	foreach (GameObject x in estados4)x.GetComponent<Renderer>().enabled=false;
 	foreach (GameObject x in estados5)x.GetComponent<Renderer>().enabled=false;
-	myVariable=1;
+	btnRespiratorio=1;
 	}
 	}
 	
 	
 	
 	
-	if(myVariable==1)
+	if(btnRespiratorio==1)
 if (GUI.Button (new Rect (10,220,110,50),"   "+rotulo)){	
 foreach (GameObject x in estados){
 		x.GetComponent<Renderer>().enabled=true;
@@ -104,7 +104,7 @@ foreach (GameObject x in estados5){
 		x.GetComponent<Renderer>().material=mat5;
 		x.GetComponent<Collider>().enabled=true;
 }
-	myVariable=3;
+	btnRespiratorio=3;
 } 
 
 	
@@ -114,7 +114,7 @@ foreach (GameObject x in estados5){
 	
 	// Second step: trachea, larynx and diaphragm turn x-ray while the lungs and laringe2 stay
 	// x-rayed from state 3.
-	if(myVariable==2){
+	if(btnRespiratorio==2){
 		estados=GameObject.FindGameObjectsWithTag("pulmao");
 		estados2=GameObject.FindGameObjectsWithTag("traqueia");
 		estados3=GameObject.FindGameObjectsWithTag("laringe");
@@ -139,13 +139,13 @@ foreach (GameObject x in estados5){
 
 
 
-myVariable=0;
+btnRespiratorio=0;
 } 
 }
 
 
 // First step from normal: only the lungs and laringe2 turn x-ray and lose click picking.
-if(myVariable==3){
+if(btnRespiratorio==3){
 	estados=GameObject.FindGameObjectsWithTag("pulmao");
 	estados4=GameObject.FindGameObjectsWithTag("laringe2");
 	if(GUI.Button (new Rect (10,220,110,50),"::: "+rotulo)){	
@@ -158,7 +158,7 @@ foreach (GameObject x in estados4){
 	x.GetComponent<Collider>().enabled=false;
 	}
 	
-myVariable=2;	
+btnRespiratorio=2;	
 } 
 }
 
@@ -212,7 +212,7 @@ foreach (GameObject x in estados5){
 		if(searchV2.realtag=="diafragma")searchV2.target.GetComponent<Renderer>().material=mat5;	
 		search=0;
 		// After a search the next click goes to state 0, which hides the whole system.
-		myVariable=0;
+		btnRespiratorio=0;
 		}
 		
 		
@@ -253,7 +253,7 @@ foreach (GameObject x in estados5){
 	x.GetComponent<Collider>().enabled=false;
 }
 			search=0;
-			myVariable=1;
+			btnRespiratorio=1;
 		}
 }
 }

@@ -8,7 +8,7 @@ using UnityScript.Lang;
 [Serializable]
 public class botaoUrinario : MonoBehaviour
 {
-    private int myVariable = 2;
+    private int btnUrinario = 2;
     public int urinario = 2;
     [NonSerialized]
     public static int search;
@@ -55,7 +55,7 @@ public class botaoUrinario : MonoBehaviour
         {
             this.rotulo = this.rotulosp;
         }
-        if ((this.myVariable == 0) && GUI.Button(new Rect(10f, 460f, 110f, 50f), Boo.Lang.Runtime.RuntimeServices.op_Addition(" : ", this.rotulo)))
+        if ((this.btnUrinario == 0) && GUI.Button(new Rect(10f, 460f, 110f, 50f), Boo.Lang.Runtime.RuntimeServices.op_Addition(" : ", this.rotulo)))
         {
             int i = 0;
             GameObject[] bexigas = this.estados;
@@ -83,9 +83,9 @@ public class botaoUrinario : MonoBehaviour
             }
             this.rins.active = false;
             this.urinario = 0;
-            this.myVariable = 1;
+            this.btnUrinario = 1;
         }
-        if ((this.myVariable == 1) && GUI.Button(new Rect(10f, 460f, 110f, 50f), Boo.Lang.Runtime.RuntimeServices.op_Addition("   ", this.rotulo)))
+        if ((this.btnUrinario == 1) && GUI.Button(new Rect(10f, 460f, 110f, 50f), Boo.Lang.Runtime.RuntimeServices.op_Addition("   ", this.rotulo)))
         {
             int i = 0;
             GameObject[] bexigas = this.estados;
@@ -121,9 +121,9 @@ public class botaoUrinario : MonoBehaviour
             this.rins.GetComponent<Renderer>().material = this.rinsmat;
             this.urinario = 2;
             componente = 1;
-            this.myVariable = 2;
+            this.btnUrinario = 2;
         }
-        if ((this.myVariable == 2) && GUI.Button(new Rect(10f, 460f, 110f, 50f), Boo.Lang.Runtime.RuntimeServices.op_Addition(":: ", this.rotulo)))
+        if ((this.btnUrinario == 2) && GUI.Button(new Rect(10f, 460f, 110f, 50f), Boo.Lang.Runtime.RuntimeServices.op_Addition(":: ", this.rotulo)))
         {
             int i = 0;
             GameObject[] bexigas = this.estados;
@@ -154,7 +154,7 @@ public class botaoUrinario : MonoBehaviour
             }
             this.rins.GetComponent<Renderer>().material = this.xray;
             this.urinario = 1;
-            this.myVariable = 0;
+            this.btnUrinario = 0;
         }
     }
 
