@@ -91,71 +91,39 @@ public class botaoDigestivo : MonoBehaviour
             this.estados3 = GameObject.FindGameObjectsWithTag("figado");
             this.estados4 = GameObject.FindGameObjectsWithTag("baco");
             this.estados5 = GameObject.FindGameObjectsWithTag("pancreas");
-            int index = 0;
             // estados6 and estados7 are not searched again in this branch. Their contents come
             // from whichever branch last filled them, or from the Inspector.
-            GameObject[] objArray = this.estados;
-            int length = objArray.Length;
-            while (index < length)
+            foreach (GameObject g in this.estados)
             {
-                objArray[index].GetComponent<Renderer>().enabled = false;
-                index++;
+                g.GetComponent<Renderer>().enabled = false;
             }
-            int index1 = 0;
-            GameObject[] objArray2 = this.estados1;
-            int length2 = objArray2.Length;
-            while (index1 < length2)
+            foreach (GameObject g in this.estados1)
             {
-                objArray2[index1].GetComponent<Renderer>().enabled = false;
-                index1++;
+                g.GetComponent<Renderer>().enabled = false;
             }
-            int index2 = 0;
-            GameObject[] objArray3 = this.estados2;
-            int length3 = objArray3.Length;
-            while (index2 < length3)
+            foreach (GameObject g in this.estados2)
             {
-                objArray3[index2].GetComponent<Renderer>().enabled = false;
-                index2++;
+                g.GetComponent<Renderer>().enabled = false;
             }
-            int index3 = 0;
-            GameObject[] objArray4 = this.estados3;
-            int length4 = objArray4.Length;
-            while (index3 < length4)
+            foreach (GameObject g in this.estados3)
             {
-                objArray4[index3].GetComponent<Renderer>().enabled = false;
-                index3++;
+                g.GetComponent<Renderer>().enabled = false;
             }
-            int index4 = 0;
-            GameObject[] objArray5 = this.estados4;
-            int length5 = objArray5.Length;
-            while (index4 < length5)
+            foreach (GameObject g in this.estados4)
             {
-                objArray5[index4].GetComponent<Renderer>().enabled = false;
-                index4++;
+                g.GetComponent<Renderer>().enabled = false;
             }
-            int index5 = 0;
-            GameObject[] objArray6 = this.estados5;
-            int length6 = objArray6.Length;
-            while (index5 < length6)
+            foreach (GameObject g in this.estados5)
             {
-                objArray6[index5].GetComponent<Renderer>().enabled = false;
-                index5++;
+                g.GetComponent<Renderer>().enabled = false;
             }
-            int index6 = 0;
-            GameObject[] objArray7 = this.estados6;
-            int length7 = objArray7.Length;
-            while (index6 < length7)
+            foreach (GameObject g in this.estados6)
             {
-                objArray7[index6].GetComponent<Renderer>().enabled = false;
-                index6++;
+                g.GetComponent<Renderer>().enabled = false;
             }
-            int index7 = 0;
-            GameObject[] objArray8 = this.estados7;
-            int length8 = objArray8.Length;
-            while (index7 < length8)
+            foreach (GameObject g in this.estados7)
             {
-                objArray8[index7].GetComponent<Renderer>().enabled = false;
-                index7++;
+                g.GetComponent<Renderer>().enabled = false;
             }
             this.btnDigestivo = 1;
         }
@@ -171,87 +139,55 @@ public class botaoDigestivo : MonoBehaviour
             this.estados5 = GameObject.FindGameObjectsWithTag("pancreas");
             this.estados6 = GameObject.FindGameObjectsWithTag("cecon");
             this.estados7 = GameObject.FindGameObjectsWithTag("colon");
-            int index = 0;
-            GameObject[] objArray = this.estados;
-            int length = objArray.Length;
-            while (index < length)
+            foreach (GameObject g in this.estados)
             {
-                objArray[index].GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().enabled = true;
                 // Assigning Renderer.material gives the object its own material instance. The
                 // mat2, mat4 and mat5 values taken in Main are already per-object instances.
-                objArray[index].GetComponent<Renderer>().material = this.mat;
-                objArray[index].GetComponent<Collider>().enabled = true;
-                index++;
+                g.GetComponent<Renderer>().material = this.mat;
+                g.GetComponent<Collider>().enabled = true;
             }
-            int index1 = 0;
-            GameObject[] objArray2 = this.estados1;
-            int length2 = objArray2.Length;
-            while (index1 < length2)
+            foreach (GameObject g in this.estados1)
             {
-                objArray2[index1].GetComponent<Renderer>().enabled = true;
-                objArray2[index1].GetComponent<Renderer>().material = this.mat1;
-                objArray2[index1].GetComponent<Collider>().enabled = true;
-                index1++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.mat1;
+                g.GetComponent<Collider>().enabled = true;
             }
-            int index2 = 0;
-            GameObject[] objArray3 = this.estados2;
-            int length3 = objArray3.Length;
-            while (index2 < length3)
+            foreach (GameObject g in this.estados2)
             {
-                objArray3[index2].GetComponent<Renderer>().enabled = true;
-                objArray3[index2].GetComponent<Renderer>().material = this.mat2;
-                objArray3[index2].GetComponent<Collider>().enabled = true;
-                index2++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.mat2;
+                g.GetComponent<Collider>().enabled = true;
             }
-            int index3 = 0;
-            GameObject[] objArray4 = this.estados3;
-            int length4 = objArray4.Length;
-            while (index3 < length4)
+            foreach (GameObject g in this.estados3)
             {
-                objArray4[index3].GetComponent<Renderer>().enabled = true;
-                objArray4[index3].GetComponent<Renderer>().material = this.mat3;
-                objArray4[index3].GetComponent<Collider>().enabled = true;
-                index3++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.mat3;
+                g.GetComponent<Collider>().enabled = true;
             }
-            int index4 = 0;
-            GameObject[] objArray5 = this.estados4;
-            int length5 = objArray5.Length;
-            while (index4 < length5)
+            foreach (GameObject g in this.estados4)
             {
-                objArray5[index4].GetComponent<Renderer>().enabled = true;
-                objArray5[index4].GetComponent<Renderer>().material = this.mat4;
-                objArray5[index4].GetComponent<Collider>().enabled = true;
-                index4++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.mat4;
+                g.GetComponent<Collider>().enabled = true;
             }
-            int index5 = 0;
-            GameObject[] objArray6 = this.estados5;
-            int length6 = objArray6.Length;
-            while (index5 < length6)
+            foreach (GameObject g in this.estados5)
             {
-                objArray6[index5].GetComponent<Renderer>().enabled = true;
-                objArray6[index5].GetComponent<Renderer>().material = this.mat5;
-                objArray6[index5].GetComponent<Collider>().enabled = true;
-                index5++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.mat5;
+                g.GetComponent<Collider>().enabled = true;
             }
-            int index6 = 0;
-            GameObject[] objArray7 = this.estados6;
-            int length7 = objArray7.Length;
-            while (index6 < length7)
+            foreach (GameObject g in this.estados6)
             {
-                objArray7[index6].GetComponent<Renderer>().enabled = true;
-                objArray7[index6].GetComponent<Renderer>().material = this.mat6;
-                objArray7[index6].GetComponent<Collider>().enabled = true;
-                index6++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.mat6;
+                g.GetComponent<Collider>().enabled = true;
             }
-            int index7 = 0;
-            GameObject[] objArray8 = this.estados7;
-            int length8 = objArray8.Length;
-            while (index7 < length8)
+            foreach (GameObject g in this.estados7)
             {
-                objArray8[index7].GetComponent<Renderer>().enabled = true;
-                objArray8[index7].GetComponent<Renderer>().material = this.mat7;
-                objArray8[index7].GetComponent<Collider>().enabled = true;
-                index7++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.mat7;
+                g.GetComponent<Collider>().enabled = true;
             }
             this.btnDigestivo = 3;
         }
@@ -262,32 +198,20 @@ public class botaoDigestivo : MonoBehaviour
             this.estados3 = GameObject.FindGameObjectsWithTag("figado");
             this.estados6 = GameObject.FindGameObjectsWithTag("cecon");
             this.estados7 = GameObject.FindGameObjectsWithTag("colon");
-            int index = 0;
-            GameObject[] objArray = this.estados3;
-            int length = objArray.Length;
-            while (index < length)
+            foreach (GameObject g in this.estados3)
             {
-                objArray[index].GetComponent<Renderer>().material = this.xray;
-                objArray[index].GetComponent<Collider>().enabled = false;
-                index++;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index1 = 0;
-            GameObject[] objArray2 = this.estados6;
-            int length2 = objArray2.Length;
-            while (index1 < length2)
+            foreach (GameObject g in this.estados6)
             {
-                objArray2[index1].GetComponent<Renderer>().material = this.xray;
-                objArray2[index1].GetComponent<Collider>().enabled = false;
-                index1++;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index2 = 0;
-            GameObject[] objArray3 = this.estados7;
-            int length3 = objArray3.Length;
-            while (index2 < length3)
+            foreach (GameObject g in this.estados7)
             {
-                objArray3[index2].GetComponent<Renderer>().material = this.xray;
-                objArray3[index2].GetComponent<Collider>().enabled = false;
-                index2++;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
             this.btnDigestivo = 2;
         }
@@ -304,50 +228,30 @@ public class botaoDigestivo : MonoBehaviour
             this.estados5 = GameObject.FindGameObjectsWithTag("pancreas");
             this.estados6 = GameObject.FindGameObjectsWithTag("cecon");
             this.estados7 = GameObject.FindGameObjectsWithTag("colon");
-            int index = 0;
-            GameObject[] objArray = this.estados;
-            int length = objArray.Length;
-            while (index < length)
+            foreach (GameObject g in this.estados)
             {
-                objArray[index].GetComponent<Renderer>().material = this.xray;
-                objArray[index].GetComponent<Collider>().enabled = false;
-                index++;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index1 = 0;
-            GameObject[] objArray2 = this.estados1;
-            int length2 = objArray2.Length;
-            while (index1 < length2)
+            foreach (GameObject g in this.estados1)
             {
-                objArray2[index1].GetComponent<Renderer>().material = this.xray;
-                objArray2[index1].GetComponent<Collider>().enabled = false;
-                index1++;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index2 = 0;
-            GameObject[] objArray3 = this.estados2;
-            int length3 = objArray3.Length;
-            while (index2 < length3)
+            foreach (GameObject g in this.estados2)
             {
-                objArray3[index2].GetComponent<Renderer>().material = this.xray;
-                objArray3[index2].GetComponent<Collider>().enabled = false;
-                index2++;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index4 = 0;
-            GameObject[] objArray5 = this.estados4;
-            int length5 = objArray5.Length;
-            while (index4 < length5)
+            foreach (GameObject g in this.estados4)
             {
-                objArray5[index4].GetComponent<Renderer>().material = this.xray;
-                objArray5[index4].GetComponent<Collider>().enabled = false;
-                index4++;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index5 = 0;
-            GameObject[] objArray6 = this.estados5;
-            int length6 = objArray6.Length;
-            while (index5 < length6)
+            foreach (GameObject g in this.estados5)
             {
-                objArray6[index5].GetComponent<Renderer>().material = this.xray;
-                objArray6[index5].GetComponent<Collider>().enabled = false;
-                index5++;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
             this.btnDigestivo = 0;
         }
@@ -364,85 +268,53 @@ public class botaoDigestivo : MonoBehaviour
             this.estados5 = GameObject.FindGameObjectsWithTag("pancreas");
             this.estados6 = GameObject.FindGameObjectsWithTag("cecon");
             this.estados7 = GameObject.FindGameObjectsWithTag("colon");
-            int index = 0;
-            GameObject[] objArray = this.estados;
-            int length = objArray.Length;
-            while (index < length)
+            foreach (GameObject g in this.estados)
             {
-                objArray[index].GetComponent<Renderer>().enabled = true;
-                objArray[index].GetComponent<Renderer>().material = this.xray;
-                objArray[index].GetComponent<Collider>().enabled = false;
-                index++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index1 = 0;
-            GameObject[] objArray2 = this.estados1;
-            int length2 = objArray2.Length;
-            while (index1 < length2)
+            foreach (GameObject g in this.estados1)
             {
-                objArray2[index1].GetComponent<Renderer>().enabled = true;
-                objArray2[index1].GetComponent<Renderer>().material = this.xray;
-                objArray2[index1].GetComponent<Collider>().enabled = false;
-                index1++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index2 = 0;
-            GameObject[] objArray3 = this.estados2;
-            int length3 = objArray3.Length;
-            while (index2 < length3)
+            foreach (GameObject g in this.estados2)
             {
-                objArray3[index2].GetComponent<Renderer>().enabled = true;
-                objArray3[index2].GetComponent<Renderer>().material = this.xray;
-                objArray3[index2].GetComponent<Collider>().enabled = false;
-                index2++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index3 = 0;
-            GameObject[] objArray4 = this.estados3;
-            int length4 = objArray4.Length;
-            while (index3 < length4)
+            foreach (GameObject g in this.estados3)
             {
-                objArray4[index3].GetComponent<Renderer>().enabled = true;
-                objArray4[index3].GetComponent<Renderer>().material = this.xray;
-                objArray4[index3].GetComponent<Collider>().enabled = false;
-                index3++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index4 = 0;
-            GameObject[] objArray5 = this.estados4;
-            int length5 = objArray5.Length;
-            while (index4 < length5)
+            foreach (GameObject g in this.estados4)
             {
-                objArray5[index4].GetComponent<Renderer>().enabled = true;
-                objArray5[index4].GetComponent<Renderer>().material = this.xray;
-                objArray5[index4].GetComponent<Collider>().enabled = false;
-                index4++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index5 = 0;
-            GameObject[] objArray6 = this.estados5;
-            int length6 = objArray6.Length;
-            while (index5 < length6)
+            foreach (GameObject g in this.estados5)
             {
-                objArray6[index5].GetComponent<Renderer>().enabled = true;
-                objArray6[index5].GetComponent<Renderer>().material = this.xray;
-                objArray6[index5].GetComponent<Collider>().enabled = false;
-                index5++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index6 = 0;
-            GameObject[] objArray7 = this.estados6;
-            int length7 = objArray7.Length;
-            while (index6 < length7)
+            foreach (GameObject g in this.estados6)
             {
-                objArray7[index6].GetComponent<Renderer>().enabled = true;
-                objArray7[index6].GetComponent<Renderer>().material = this.xray;
-                objArray7[index6].GetComponent<Collider>().enabled = false;
-                index6++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index7 = 0;
-            GameObject[] objArray8 = this.estados7;
-            int length8 = objArray8.Length;
-            while (index7 < length8)
+            foreach (GameObject g in this.estados7)
             {
-                objArray8[index7].GetComponent<Renderer>().enabled = true;
-                objArray8[index7].GetComponent<Renderer>().material = this.xray;
-                objArray8[index7].GetComponent<Collider>().enabled = false;
-                index7++;
+                g.GetComponent<Renderer>().enabled = true;
+                g.GetComponent<Renderer>().material = this.xray;
+                g.GetComponent<Collider>().enabled = false;
             }
             // The tag comparison picks the group material for the target. If realtag matches none
             // of these tags, the target stays x-ray. The target's collider stays off.
@@ -493,77 +365,45 @@ public class botaoDigestivo : MonoBehaviour
             this.estados5 = GameObject.FindGameObjectsWithTag("pancreas");
             this.estados6 = GameObject.FindGameObjectsWithTag("cecon");
             this.estados7 = GameObject.FindGameObjectsWithTag("colon");
-            int index = 0;
-            GameObject[] objArray = this.estados;
-            int length = objArray.Length;
-            while (index < length)
+            foreach (GameObject g in this.estados)
             {
-                objArray[index].GetComponent<Renderer>().enabled = false;
-                objArray[index].GetComponent<Collider>().enabled = false;
-                index++;
+                g.GetComponent<Renderer>().enabled = false;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index1 = 0;
-            GameObject[] objArray2 = this.estados1;
-            int length2 = objArray2.Length;
-            while (index1 < length2)
+            foreach (GameObject g in this.estados1)
             {
-                objArray2[index1].GetComponent<Renderer>().enabled = false;
-                objArray2[index1].GetComponent<Collider>().enabled = false;
-                index1++;
+                g.GetComponent<Renderer>().enabled = false;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index2 = 0;
-            GameObject[] objArray3 = this.estados2;
-            int length3 = objArray3.Length;
-            while (index2 < length3)
+            foreach (GameObject g in this.estados2)
             {
-                objArray3[index2].GetComponent<Renderer>().enabled = false;
-                objArray3[index2].GetComponent<Collider>().enabled = false;
-                index2++;
+                g.GetComponent<Renderer>().enabled = false;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index3 = 0;
-            GameObject[] objArray4 = this.estados3;
-            int length4 = objArray4.Length;
-            while (index3 < length4)
+            foreach (GameObject g in this.estados3)
             {
-                objArray4[index3].GetComponent<Renderer>().enabled = false;
-                objArray4[index3].GetComponent<Collider>().enabled = false;
-                index3++;
+                g.GetComponent<Renderer>().enabled = false;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index4 = 0;
-            GameObject[] objArray5 = this.estados4;
-            int length5 = objArray5.Length;
-            while (index4 < length5)
+            foreach (GameObject g in this.estados4)
             {
-                objArray5[index4].GetComponent<Renderer>().enabled = false;
-                objArray5[index4].GetComponent<Collider>().enabled = false;
-                index4++;
+                g.GetComponent<Renderer>().enabled = false;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index5 = 0;
-            GameObject[] objArray6 = this.estados5;
-            int length6 = objArray6.Length;
-            while (index5 < length6)
+            foreach (GameObject g in this.estados5)
             {
-                objArray6[index5].GetComponent<Renderer>().enabled = false;
-                objArray6[index5].GetComponent<Collider>().enabled = false;
-                index5++;
+                g.GetComponent<Renderer>().enabled = false;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index6 = 0;
-            GameObject[] objArray7 = this.estados6;
-            int length7 = objArray7.Length;
-            while (index6 < length7)
+            foreach (GameObject g in this.estados6)
             {
-                objArray7[index6].GetComponent<Renderer>().enabled = false;
-                objArray7[index6].GetComponent<Collider>().enabled = false;
-                index6++;
+                g.GetComponent<Renderer>().enabled = false;
+                g.GetComponent<Collider>().enabled = false;
             }
-            int index7 = 0;
-            GameObject[] objArray8 = this.estados7;
-            int length8 = objArray8.Length;
-            while (index7 < length8)
+            foreach (GameObject g in this.estados7)
             {
-                objArray8[index7].GetComponent<Renderer>().enabled = false;
-                objArray8[index7].GetComponent<Collider>().enabled = false;
-                index7++;
+                g.GetComponent<Renderer>().enabled = false;
+                g.GetComponent<Collider>().enabled = false;
             }
             search = 0;
             this.btnDigestivo = 1;

@@ -64,14 +64,10 @@ public class botaoExcluir : MonoBehaviour
             // Objects are found by the "select" tag each time. Anything already untagged from
             // select is not hidden or restored.
             this.estados = GameObject.FindGameObjectsWithTag("select");
-            int index = 0;
-            GameObject[] objArray = this.estados;
-            int length = objArray.Length;
-            while (index < length)
+            foreach (GameObject estado in this.estados)
             {
-                objArray[index].GetComponent<Renderer>().enabled = false;
-                objArray[index].GetComponent<Collider>().enabled = false;
-                index++;
+                estado.GetComponent<Renderer>().enabled = false;
+                estado.GetComponent<Collider>().enabled = false;
             }
             // After hiding, only the restore button is offered until the flags change again.
             incluir = 1;
@@ -80,18 +76,14 @@ public class botaoExcluir : MonoBehaviour
         if ((incluir == 1) && GUI.Button(new Rect((float)((Screen.width / 2) - (50f * onScreenControl.dsm)), (float)(Screen.height - (50 * onScreenControl.dsm)), (float)(140 * onScreenControl.dsm), (float)(25f * onScreenControl.dsm)), this.inclu))
         {
             this.estados = GameObject.FindGameObjectsWithTag("select");
-            int index = 0;
-            GameObject[] objArray = this.estados;
-            int length = objArray.Length;
-            while (index < length)
+            foreach (GameObject estado in this.estados)
             {
-                objArray[index].GetComponent<Renderer>().enabled = true;
-                objArray[index].GetComponent<Collider>().enabled = true;
+                estado.GetComponent<Renderer>().enabled = true;
+                estado.GetComponent<Collider>().enabled = true;
                 // putrealtag2 is called on each restored object. Every object tagged select must
                 // therefore carry a legendav4 component, or GetComponent returns null and the call
                 // throws.
-                objArray[index].GetComponent<legendav4>().putrealtag2();
-                index++;
+                estado.GetComponent<legendav4>().putrealtag2();
             }
             incluir = 0;
             excluir = 0;

@@ -57,29 +57,17 @@ public class botaoUrinario : MonoBehaviour
         }
         if ((this.btnUrinario == 0) && GUI.Button(new Rect(10f, 460f, 110f, 50f), Boo.Lang.Runtime.RuntimeServices.op_Addition(" : ", this.rotulo)))
         {
-            int i = 0;
-            GameObject[] bexigas = this.estados;
-            int totalBexigas = bexigas.Length;
-            while (i < totalBexigas)
+            foreach (GameObject bexiga in this.estados)
             {
-                bexigas[i].active = false;
-                i++;
+                bexiga.active = false;
             }
-            int j = 0;
-            GameObject[] rinsPartes = this.estados2;
-            int totalRins = rinsPartes.Length;
-            while (j < totalRins)
+            foreach (GameObject rim in this.estados2)
             {
-                rinsPartes[j].active = false;
-                j++;
+                rim.active = false;
             }
-            int k = 0;
-            GameObject[] ureteres = this.estados3;
-            int totalUreteres = ureteres.Length;
-            while (k < totalUreteres)
+            foreach (GameObject ureter in this.estados3)
             {
-                ureteres[k].active = false;
-                k++;
+                ureter.active = false;
             }
             this.rins.active = false;
             this.urinario = 0;
@@ -87,35 +75,23 @@ public class botaoUrinario : MonoBehaviour
         }
         if ((this.btnUrinario == 1) && GUI.Button(new Rect(10f, 460f, 110f, 50f), Boo.Lang.Runtime.RuntimeServices.op_Addition("   ", this.rotulo)))
         {
-            int i = 0;
-            GameObject[] bexigas = this.estados;
-            int totalBexigas = bexigas.Length;
-            while (i < totalBexigas)
+            foreach (GameObject bexiga in this.estados)
             {
-                bexigas[i].active = true;
-                bexigas[i].GetComponent<Renderer>().material = this.mat;
-                bexigas[i].AddComponent(typeof(MeshCollider));
-                i++;
+                bexiga.active = true;
+                bexiga.GetComponent<Renderer>().material = this.mat;
+                bexiga.AddComponent(typeof(MeshCollider));
             }
-            int j = 0;
-            GameObject[] rinsPartes = this.estados2;
-            int totalRins = rinsPartes.Length;
-            while (j < totalRins)
+            foreach (GameObject rim in this.estados2)
             {
-                rinsPartes[j].active = true;
-                rinsPartes[j].GetComponent<Renderer>().material = this.mat2;
-                rinsPartes[j].AddComponent(typeof(MeshCollider));
-                j++;
+                rim.active = true;
+                rim.GetComponent<Renderer>().material = this.mat2;
+                rim.AddComponent(typeof(MeshCollider));
             }
-            int k = 0;
-            GameObject[] ureteres = this.estados3;
-            int totalUreteres = ureteres.Length;
-            while (k < totalUreteres)
+            foreach (GameObject ureter in this.estados3)
             {
-                ureteres[k].active = true;
-                ureteres[k].GetComponent<Renderer>().material = this.mat3;
-                ureteres[k].AddComponent(typeof(MeshCollider));
-                k++;
+                ureter.active = true;
+                ureter.GetComponent<Renderer>().material = this.mat3;
+                ureter.AddComponent(typeof(MeshCollider));
             }
             this.rins.active = true;
             this.rins.GetComponent<Renderer>().material = this.rinsmat;
@@ -125,32 +101,20 @@ public class botaoUrinario : MonoBehaviour
         }
         if ((this.btnUrinario == 2) && GUI.Button(new Rect(10f, 460f, 110f, 50f), Boo.Lang.Runtime.RuntimeServices.op_Addition(":: ", this.rotulo)))
         {
-            int i = 0;
-            GameObject[] bexigas = this.estados;
-            int totalBexigas = bexigas.Length;
-            while (i < totalBexigas)
+            foreach (GameObject bexiga in this.estados)
             {
-                bexigas[i].GetComponent<Renderer>().material = this.xray;
-                UnityEngine.Object.Destroy(bexigas[i].GetComponent<Collider>());
-                i++;
+                bexiga.GetComponent<Renderer>().material = this.xray;
+                UnityEngine.Object.Destroy(bexiga.GetComponent<Collider>());
             }
-            int j = 0;
-            GameObject[] rinsPartes = this.estados2;
-            int totalRins = rinsPartes.Length;
-            while (j < totalRins)
+            foreach (GameObject rim in this.estados2)
             {
-                rinsPartes[j].GetComponent<Renderer>().material = this.xray;
-                UnityEngine.Object.Destroy(rinsPartes[j].GetComponent<Collider>());
-                j++;
+                rim.GetComponent<Renderer>().material = this.xray;
+                UnityEngine.Object.Destroy(rim.GetComponent<Collider>());
             }
-            int k = 0;
-            GameObject[] ureteres = this.estados3;
-            int totalUreteres = ureteres.Length;
-            while (k < totalUreteres)
+            foreach (GameObject ureter in this.estados3)
             {
-                ureteres[k].GetComponent<Renderer>().material = this.xray;
-                UnityEngine.Object.Destroy(ureteres[k].GetComponent<Collider>());
-                k++;
+                ureter.GetComponent<Renderer>().material = this.xray;
+                UnityEngine.Object.Destroy(ureter.GetComponent<Collider>());
             }
             this.rins.GetComponent<Renderer>().material = this.xray;
             this.urinario = 1;
@@ -165,15 +129,11 @@ public class botaoUrinario : MonoBehaviour
         {
             if (componente == 1)
             {
-                int i = 0;
-                GameObject[] genitais = this.estados4;
-                int totalGenitais = genitais.Length;
-                while (i < totalGenitais)
+                foreach (GameObject genital in this.estados4)
                 {
-                    genitais[i].active = true;
-                    genitais[i].GetComponent<Renderer>().material = this.mat4;
-                    genitais[i].AddComponent(typeof(MeshCollider));
-                    i++;
+                    genital.active = true;
+                    genital.GetComponent<Renderer>().material = this.mat4;
+                    genital.AddComponent(typeof(MeshCollider));
                 }
                 this.prostata.active = true;
                 this.prostata.GetComponent<Renderer>().material = this.prostatamat;
@@ -186,15 +146,11 @@ public class botaoUrinario : MonoBehaviour
         }
         else if ((this.urinario == 1) || (this.reprodutor == 1))
         {
-            int i = 0;
-            GameObject[] genitais = this.estados4;
-            int totalGenitais = genitais.Length;
-            while (i < totalGenitais)
+            foreach (GameObject genital in this.estados4)
             {
-                genitais[i].active = true;
-                genitais[i].GetComponent<Renderer>().material = this.xray;
-                UnityEngine.Object.Destroy(genitais[i].GetComponent<Collider>());
-                i++;
+                genital.active = true;
+                genital.GetComponent<Renderer>().material = this.xray;
+                UnityEngine.Object.Destroy(genital.GetComponent<Collider>());
             }
             this.prostata.active = true;
             this.prostata.GetComponent<Renderer>().material = this.xray;
@@ -205,13 +161,9 @@ public class botaoUrinario : MonoBehaviour
         }
         else if ((this.urinario == 0) || (this.reprodutor == 0))
         {
-            int i = 0;
-            GameObject[] genitais = this.estados4;
-            int totalGenitais = genitais.Length;
-            while (i < totalGenitais)
+            foreach (GameObject genital in this.estados4)
             {
-                genitais[i].active = false;
-                i++;
+                genital.active = false;
             }
             this.prostata.active = false;
             this.uretra.active = false;
