@@ -23,10 +23,9 @@ public class CubePan : MonoBehaviour
         // at 1 lasts about two seconds.
         if (movimento >= 1)
         {
-            int x = 4;
             // Each frame covers deltaTime*4 of the remaining gap. At 60 fps that is about 1/15 per
             // frame, so the position eases in and never lands exactly.
-            base.transform.position = Vector3.Lerp(base.transform.position, alvo.transform.position, Time.deltaTime * (float)x);
+            base.transform.position = Vector3.Lerp(base.transform.position, alvo.transform.position, Time.deltaTime * 4f);
             movimento += 1f * Time.deltaTime;
             if (movimento >= 3f)
             {

@@ -156,7 +156,7 @@ public class OrbitCam : MonoBehaviour
 				{
 					this.alvo = raycastHit.collider.gameObject;
 					// Every collider this ray can hit must carry a legendav4 component.
-					legendav2.legenda2 = ((legendav4)this.alvo.gameObject.GetComponent(typeof(legendav4))).text;
+					legendav2.legenda2 = this.alvo.gameObject.GetComponent<legendav4>().text;
 					if (this.alvo.tag != "select" && this.alvo.tag != "pele2")
 					{
 						this.alvo.GetComponent<Renderer>().material = this.matrollover;

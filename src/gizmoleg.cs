@@ -15,7 +15,6 @@ public class gizmoleg : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool flag = true;
         this.thisTransform = Camera.main.WorldToViewportPoint(this.target.position);
         GUI.skin = botaoPele.myskin2;
         this.bv = botaoPele.gizmoleg;
@@ -29,17 +28,17 @@ public class gizmoleg : MonoBehaviour
         }
         if (idioma.bx == "br")
         {
-            this.text = ((legendav4) this.gameObject.GetComponent(typeof(legendav4))).textbr;
+            this.text = this.gameObject.GetComponent<legendav4>().textbr;
         }
         if (idioma.bx == "us")
         {
-            this.text = ((legendav4) this.gameObject.GetComponent(typeof(legendav4))).textus;
+            this.text = this.gameObject.GetComponent<legendav4>().textus;
         }
         if (idioma.bx == "sp")
         {
-            this.text = ((legendav4) this.gameObject.GetComponent(typeof(legendav4))).textsp;
+            this.text = this.gameObject.GetComponent<legendav4>().textsp;
         }
-        if (this.gameObject.GetComponent<Collider>().enabled == flag)
+        if (this.gameObject.GetComponent<Collider>().enabled)
         {
             GUI.Label(new Rect((this.thisTransform.x * Screen.width) - (3f * onScreenControl.dsm), (float) Screen.height - (this.thisTransform.y * Screen.height) - (8f * onScreenControl.dsm), 18f * onScreenControl.dsm, 18f * onScreenControl.dsm), this.bv);
             GUI.Label(new Rect((this.thisTransform.x * Screen.width) + (12f * onScreenControl.dsm), (float) Screen.height - (this.thisTransform.y * Screen.height) - (8f * onScreenControl.dsm), 150f * onScreenControl.dsm, 20f * onScreenControl.dsm), this.text);

@@ -15,11 +15,11 @@ public class highpoly : MonoBehaviour
     {
         if (botaoHighpoly.hpoly == 1)
         {
-            ((MeshFilter) this.GetComponent(typeof(MeshFilter))).mesh = this.bw;
+            this.GetComponent<MeshFilter>().mesh = this.bw;
         }
         if (botaoHighpoly.hpoly == 0)
         {
-            ((MeshFilter) this.GetComponent(typeof(MeshFilter))).mesh = this.lowpoly;
+            this.GetComponent<MeshFilter>().mesh = this.lowpoly;
         }
     }
 }
